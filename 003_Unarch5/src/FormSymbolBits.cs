@@ -1,0 +1,287 @@
+namespace Unarch5
+{
+    using Lorrorel;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Text;
+    using System.Text.RegularExpressions;
+    using System.Windows.Forms;
+
+    public class FormSymbolBits : Form
+    {
+        private Button buttonClose;
+        private Button buttonDistribution;
+        private Button buttonSearch;
+        private Button buttonStop;
+        private Button buttonStore;
+        private Button buttonTraining;
+        private CheckBox cbDemo;
+        private IContainer components = null;
+        private CheckBox[] m_CheckBoxes;
+        private bool m_Stop;
+        private SymbolAsBitsManager m_SymbolAsBitsManager;
+        private Panel panelScroll;
+        private TextBox textBoxInput;
+        private TextBox textBoxOutput;
+        private Label label1;
+        private Label label2;
+
+        public FormSymbolBits()
+        {
+            this.InitializeComponent();
+            // The manager must exist before CreateCheckboxes, which sizes the bit row from its
+            // BitsPerSymbol.
+            this.m_SymbolAsBitsManager = new SymbolAsBitsManager(GlobalClusterManager.GetInstance().SemanticNetwork, 0x20);
+            this.CreateCheckboxes();
+        }
+
+        private void buttonClose_Click(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
+        private void buttonDistribution_Click(object sender, EventArgs e)
+        {
+            List<string> list = this.m_SymbolAsBitsManager.Distribution(this.textBoxInput.Text);
+            this.DisplayOutput(list);
+        }
+
+        private void buttonSearch_Click(object sender, EventArgs e)
+        {
+            List<string> querySymbols = this.GetQuerySymbols(this.textBoxInput.Text);
+            List<string> result = this.m_SymbolAsBitsManager.SearchByString(querySymbols, true);
+            this.DisplayOutput(result);
+        }
+
+        private void buttonStop_Click(object sender, EventArgs e)
+        {
+            this.m_Stop = true;
+        }
+
+        private void buttonStore_Click(object sender, EventArgs e)
+        {
+            this.m_SymbolAsBitsManager.Save();
+        }
+
+        private void buttonTraining_Click(object sender, EventArgs e)
+        {
+            // Clear the flag first so a Stop from an earlier run does not end this one at once.
+            this.m_Stop = false;
+            int num = 0;
+            // Training runs on the UI thread, so this loop only ends when a Stop click is handled
+            // by the DoEvents call below.
+            while (!this.m_Stop)
+            {
+                string str = this.m_SymbolAsBitsManager.TrainingStep();
+                // True on the first step (num is 0) and then every 100th, so steps 0, 100, 200
+                // refresh the display and pump messages.
+                if ((num++ % 100) == 0)
+                {
+                    Application.DoEvents();
+                    this.textBoxOutput.Text = str;
+                    this.label1.Text = this.m_SymbolAsBitsManager.ErrorAvg().ToString("N5");
+                }
+            }
+        }
+
+        private void cbDemo_Click(object sender, EventArgs e)
+        {
+            // Character i is bit i, so with four boxes and boxes 0 and 2 checked the pattern is
+            // "1010".
+            string str = "";
+            for (int i = 0; i < this.m_CheckBoxes.Length; i++)
+            {
+                str = str + (this.m_CheckBoxes[i].Checked ? "1" : "0");
+            }
+            this.textBoxInput.Text = str;
+            List<string> list = this.m_SymbolAsBitsManager.SearchByBits(str, true);
+            this.DisplayOutput(list);
+        }
+
+        private void CreateCheckboxes()
+        {
+            int bitsPerSymbol = this.m_SymbolAsBitsManager.BitsPerSymbol;
+            this.m_CheckBoxes = new CheckBox[bitsPerSymbol];
+            for (int i = 0; i < bitsPerSymbol; i++)
+            {
+                CheckBox box = new CheckBox();
+                box.Parent = this.panelScroll;
+                box.Tag = i;
+                box.Size = this.cbDemo.Size;
+                // The hidden cbDemo is the template, so box i sits i * cbDemo.Width + 2 pixels
+                // from the left; boxes past the panel width are reached by scrolling.
+                box.Location = new Point((i * this.cbDemo.Width) + 2, 10);
+                box.Text = i.ToString();
+                box.Click += new EventHandler(this.cbDemo_Click);
+                box.Visible = true;
+                this.m_CheckBoxes[i] = box;
+            }
+        }
+
+        /// <summary>
+        /// Writes one entry per line, with a trailing line break.
+        /// </summary>
+        private void DisplayOutput(List<string> list)
+        {
+            this.textBoxOutput.SuspendLayout();
+            StringBuilder builder = new StringBuilder();
+            for (int i = 0; i < list.Count; i++)
+            {
+                builder.AppendLine(list[i]);
+            }
+            this.textBoxOutput.Text = builder.ToString();
+            this.textBoxOutput.ResumeLayout();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private List<string> GetQuerySymbols(string s)
+        {
+            List<string> list = new List<string>();
+            s = s.ToUpper();
+            // Splits on whitespace runs, so "  a  bc" gives ["A", "BC"], and blank input gives an
+            // empty list.
+            foreach (Match match in new Regex(@"[^\s]+").Matches(s))
+            {
+                string item = match.ToString();
+                list.Add(item);
+            }
+            return list;
+        }
+
+        private void InitializeComponent()
+        {
+            this.buttonClose = new Button();
+            this.buttonTraining = new Button();
+            this.buttonStop = new Button();
+            this.buttonStore = new Button();
+            this.textBoxOutput = new TextBox();
+            this.label1 = new Label();
+            this.textBoxInput = new TextBox();
+            this.label2 = new Label();
+            this.buttonSearch = new Button();
+            this.panelScroll = new Panel();
+            this.cbDemo = new CheckBox();
+            this.buttonDistribution = new Button();
+            base.SuspendLayout();
+            this.buttonClose.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.buttonClose.Location = new Point(0x257, 11);
+            this.buttonClose.Name = "buttonClose";
+            this.buttonClose.Size = new Size(0x4b, 0x17);
+            this.buttonClose.TabIndex = 0;
+            this.buttonClose.Text = "S&chließen";
+            this.buttonClose.UseVisualStyleBackColor = true;
+            this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
+            this.buttonTraining.Location = new Point(0x1f, 11);
+            this.buttonTraining.Name = "buttonTraining";
+            this.buttonTraining.Size = new Size(0x4b, 0x17);
+            this.buttonTraining.TabIndex = 1;
+            this.buttonTraining.Text = "&Training";
+            this.buttonTraining.UseVisualStyleBackColor = true;
+            this.buttonTraining.Click += new EventHandler(this.buttonTraining_Click);
+            this.buttonStop.Location = new Point(0x70, 11);
+            this.buttonStop.Name = "buttonStop";
+            this.buttonStop.Size = new Size(0x4b, 0x17);
+            this.buttonStop.TabIndex = 2;
+            this.buttonStop.Text = "&Stop";
+            this.buttonStop.UseVisualStyleBackColor = true;
+            this.buttonStop.Click += new EventHandler(this.buttonStop_Click);
+            this.buttonStore.Location = new Point(0xc1, 11);
+            this.buttonStore.Name = "buttonStore";
+            this.buttonStore.Size = new Size(0x4b, 0x17);
+            this.buttonStore.TabIndex = 3;
+            this.buttonStore.Text = "S&peichern";
+            this.buttonStore.UseVisualStyleBackColor = true;
+            this.buttonStore.Click += new EventHandler(this.buttonStore_Click);
+            this.textBoxOutput.Anchor = AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.textBoxOutput.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.textBoxOutput.Location = new Point(0x1f, 0xac);
+            this.textBoxOutput.Multiline = true;
+            this.textBoxOutput.Name = "textBoxOutput";
+            this.textBoxOutput.ScrollBars = ScrollBars.Vertical;
+            this.textBoxOutput.Size = new Size(0x283, 0xf3);
+            this.textBoxOutput.TabIndex = 4;
+            this.textBoxOutput.WordWrap = false;
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(0x1c, 0x99);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(0x27, 13);
+            this.label1.TabIndex = 5;
+            this.label1.Text = "Output";
+            this.textBoxInput.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
+            this.textBoxInput.CharacterCasing = CharacterCasing.Upper;
+            this.textBoxInput.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.textBoxInput.Location = new Point(0x1f, 0x47);
+            this.textBoxInput.Name = "textBoxInput";
+            this.textBoxInput.Size = new Size(0x216, 20);
+            this.textBoxInput.TabIndex = 6;
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(0x1c, 0x37);
+            this.label2.Name = "label2";
+            this.label2.Size = new Size(0x1f, 13);
+            this.label2.TabIndex = 7;
+            this.label2.Text = "Input";
+            this.buttonSearch.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.buttonSearch.Location = new Point(0x257, 0x47);
+            this.buttonSearch.Name = "buttonSearch";
+            this.buttonSearch.Size = new Size(0x4b, 0x17);
+            this.buttonSearch.TabIndex = 8;
+            this.buttonSearch.Text = "&Suchen";
+            this.buttonSearch.UseVisualStyleBackColor = true;
+            this.buttonSearch.Click += new EventHandler(this.buttonSearch_Click);
+            this.panelScroll.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
+            this.panelScroll.AutoScroll = true;
+            this.panelScroll.Location = new Point(0x1f, 0x61);
+            this.panelScroll.Name = "panelScroll";
+            this.panelScroll.Size = new Size(0x216, 0x2f);
+            this.panelScroll.TabIndex = 9;
+            this.cbDemo.AutoSize = true;
+            this.cbDemo.Location = new Point(0x70, 40);
+            this.cbDemo.Name = "cbDemo";
+            this.cbDemo.Size = new Size(15, 14);
+            this.cbDemo.TabIndex = 10;
+            this.cbDemo.UseVisualStyleBackColor = true;
+            this.cbDemo.Visible = false;
+            this.cbDemo.Click += new EventHandler(this.cbDemo_Click);
+            this.buttonDistribution.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.buttonDistribution.Location = new Point(0x257, 100);
+            this.buttonDistribution.Name = "buttonDistribution";
+            this.buttonDistribution.Size = new Size(0x4b, 0x17);
+            this.buttonDistribution.TabIndex = 11;
+            this.buttonDistribution.Text = "&Verteilung";
+            this.buttonDistribution.UseVisualStyleBackColor = true;
+            this.buttonDistribution.Click += new EventHandler(this.buttonDistribution_Click);
+            base.AcceptButton = this.buttonSearch;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x2c0, 0x1b7);
+            base.Controls.Add(this.buttonDistribution);
+            base.Controls.Add(this.cbDemo);
+            base.Controls.Add(this.panelScroll);
+            base.Controls.Add(this.buttonSearch);
+            base.Controls.Add(this.label2);
+            base.Controls.Add(this.textBoxInput);
+            base.Controls.Add(this.label1);
+            base.Controls.Add(this.textBoxOutput);
+            base.Controls.Add(this.buttonStore);
+            base.Controls.Add(this.buttonStop);
+            base.Controls.Add(this.buttonTraining);
+            base.Controls.Add(this.buttonClose);
+            base.Name = "FormSymbolBits";
+            base.SizeGripStyle = SizeGripStyle.Show;
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "SymbolBits";
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+    }
+}
