@@ -34,7 +34,7 @@ namespace Unarch5
             LoadClusterFiles(semanticNetwork);
 
             List<string> querySymbols = GetQuerySymbols(m_Query);
-            EvaluationMethod eval = EvaluationMethod.Geometric;
+            EvaluationMethod eval = EvaluationMethod.Lorrorel;
             IDocumentEvaluator docEvaluator = semanticNetwork.NewDocumentEvaluator(querySymbols, valence, anzDocuments, eval, true);
 
             SearchManager searchManager = new SearchManager(this, m_DocumentList, m_ValuedDocList, docEvaluator, semanticNetwork);

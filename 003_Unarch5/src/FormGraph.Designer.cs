@@ -135,6 +135,8 @@ namespace Unarch5
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.FormGraph_Paint);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FormGraph_DragDrop);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FormGraph_DragEnter);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGraph_FormClosing);
+            this.Load += new System.EventHandler(this.FormGraph_Load);
             this.panelTop.ResumeLayout(false);
             this.panelTop.PerformLayout();
             this.groupBox1.ResumeLayout(false);

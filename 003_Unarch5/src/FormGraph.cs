@@ -36,6 +36,16 @@ namespace Unarch5
             c.FormGraphSettings.Size = this.Size;
         }
 
+        private void FormGraph_Load(object sender, EventArgs e)
+        {
+            LoadSettings();
+        }
+
+        private void FormGraph_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            StoreSettings();
+        }
+
         private void FormGraph_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(typeof(MyLabel)))

@@ -62,7 +62,7 @@ namespace UnarchControls
 
 		private System.ComponentModel.IContainer components = null;
 		private Regex regexpSeparator = new Regex(m_WordlistSplitRegex);
-		private GlobalClusterManager gcm = GlobalClusterManager.GetInstance();
+		private Lorrorel.GlobalClusterManager gcm = Lorrorel.GlobalClusterManager.GetInstance();
 		private bool ctrlDown = false;
 		private bool shiftDown = false;
 
@@ -306,12 +306,12 @@ namespace UnarchControls
 						if (!IsKnownWord(word))
 						{
 							this.Select(i-word.Length, word.Length);
-							SelectionColor = Color.Red;
+							SelectionColor = GetColor(false);
 						}
 						else
 						{
 							this.Select(i-word.Length, word.Length);
-							SelectionColor = Color.Black;
+							SelectionColor = GetColor(true);
 						}
 						word = "";
 					}
@@ -324,12 +324,12 @@ namespace UnarchControls
 				if (!IsKnownWord(word))
 				{
 					this.Select(txt.Length-word.Length, word.Length);
-					SelectionColor = Color.Red;
+					SelectionColor = GetColor(false);
 				}				
 				else
 				{
 					this.Select(txt.Length-word.Length, word.Length);
-					SelectionColor = Color.Black;
+					SelectionColor = GetColor(true);
 				}
 			}
 		}
