@@ -1,0 +1,185 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lorrorel;
+using Unarch5;
+using AssociationRichTextBox = UnarchControls.AssociationRichTextBox;
+using Xunit;
+
+namespace Proofs.Tests
+{
+    /// <summary>
+    /// The program's jobs through its main window. unarch.cfg is written beside the running
+    /// executable; each test removes it again.
+    /// </summary>
+    public class FormMainTests : IDisposable
+    {
+        static readonly string ConfigFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "unarch.cfg");
+        static readonly string ClusterFile = Path.Combine(Path.GetDirectoryName(typeof(FormMainTests).Assembly.Location), "database", "cluster.txt");
+
+        readonly Configuration m_Config = Configuration.GetInstance();
+
+        public FormMainTests()
+        {
+            m_Config.ActiveClusterFiles.Clear();
+            m_Config.ActiveClusterFiles.Add(ClusterFile);
+            m_Config.MaxFileHistory = 3;
+            m_Config.FileHistorySettings.History.Clear();
+        }
+
+        public void Dispose()
+        {
+            File.Delete(ConfigFile);
+        }
+
+        static FormMain Start()
+        {
+            FormMain form = new FormMain();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static CheckedListBox Results(FormMain form)
+        {
+            return Dialogs.Find<CheckedListBox>(form, "checkedListBoxResults");
+        }
+
+        [Fact]
+        public void StartTakesPlaceAndNetworkAndCloseWritesSettings()
+        {
+            m_Config.FormMainSettings.Location = new Point(30, 40);
+            m_Config.FormMainSettings.Size = new Size(600, 400);
+            FormMain form = Start();
+            Assert.Equal(new Point(30, 40), form.Location);
+            Assert.Equal(new Size(600, 400), form.Size);
+            Assert.True(GlobalClusterManager.GetInstance().Loaded);
+            Assert.True(GlobalClusterManager.GetInstance().SemanticNetwork.HasAssociations("haus"));
+
+            form.Location = new Point(50, 60);
+            form.OpenFile(Dialogs.TempFile("eins\n"));
+            form.Close();
+
+            BlospDatabase db = new BlospDatabase();
+            db.LoadFromFile(ConfigFile);
+            FormMainSettingsClass main = new FormMainSettingsClass();
+            main.Load(db);
+            Assert.Equal(new Point(50, 60), main.Location);
+            Assert.Equal(1, db.FindOrCreate("FileHistory").SlotAsMemo("History").Count);
+            Assert.Equal(ClusterFile, db.FindOrCreate("Global").SlotAsMemo("ActiveClusterFiles")[0]);
+        }
+
+        [Fact]
+        public void OpenListsRecordsAndHistoryEntryOpensAgain()
+        {
+            string file = Dialogs.TempFile("erster Satz\nmehr\n\nzweiter Satz\n");
+            string other = Dialogs.TempFile("anderer\n");
+            FormMain form = Start();
+            form.OpenFile(file);
+            Assert.Equal(new[] { "erster Satz", "zweiter Satz" }, Results(form).Items.Cast<string>());
+
+            form.OpenFile(other);
+            Assert.Single(Results(form).Items);
+            ToolStripMenuItem datei = (ToolStripMenuItem)Dialogs.Find<MenuStrip>(form, "menuStrip").Items[0];
+            datei.DropDownItems.Cast<ToolStripItem>().First(item => file.Equals(item.Tag)).PerformClick();
+            Assert.Equal(2, Results(form).Items.Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void SearchRanksMarksAndFeedsBarAndExport()
+        {
+            string file = Dialogs.TempFile("auto verkehr\n\nhaus miete\n\nwald baum\n");
+            FormMain form = Start();
+            form.OpenFile(file);
+            AssociationRichTextBox query = Dialogs.Find<AssociationRichTextBox>(form, "textBoxQuery");
+            query.Text = "wohnung";
+            Dialogs.Find<Button>(form, "buttonSearch").PerformClick();
+
+            CheckedListBox results = Results(form);
+            Assert.Equal(3, results.Items.Count);
+            Assert.EndsWith("haus miete", (string)results.Items[0]);
+            double first = form.GetFirstDistributionValue();
+            double second = form.GetNextDistributionValue();
+            form.GetNextDistributionValue();
+            Assert.True(first < second);
+            Assert.Equal(-1, form.GetNextDistributionValue());
+
+            results.SetItemChecked(1, true);
+            string marked = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                FormExport export = Application.OpenForms.OfType<FormExport>().FirstOrDefault();
+                if (export == null) return;
+                timer.Stop();
+                RadioButton markiert = Dialogs.Find<RadioButton>(export, "rbMarkiert");
+                marked = markiert.Checked ? markiert.Text : null;
+                export.Close();
+            };
+            timer.Start();
+            ToolStripMenuItem extras = (ToolStripMenuItem)Dialogs.Find<MenuStrip>(form, "menuStrip").Items[1];
+            extras.DropDownItems["menuItemExport"].PerformClick();
+            Assert.Equal("Markierte (1)", marked);
+            form.Close();
+        }
+
+        [Fact]
+        public void QueryBoxMarksUnknownWordsRedAndAllBlueWithoutNetwork()
+        {
+            FormMain form = Start();
+            AssociationRichTextBox query = Dialogs.Find<AssociationRichTextBox>(form, "textBoxQuery");
+            query.Text = "haus xyzzy";
+            query.SelectionStart = 10;
+            // The caret path pauses redrawing through LockWindowUpdate, the user32 stand-in.
+            query.MarkWordsAtCaretPosition();
+            query.Select(5, 5);
+            Assert.Equal(Color.Red.ToArgb(), query.SelectionColor.ToArgb());
+            query.MarkAllUnknownWords();
+            query.Select(0, 4);
+            Assert.Equal(Color.Black.ToArgb(), query.SelectionColor.ToArgb());
+
+            GlobalClusterManager.GetInstance().Loaded = false;
+            query.MarkAllUnknownWords();
+            GlobalClusterManager.GetInstance().Loaded = true;
+            query.Select(5, 5);
+            Assert.Equal(Color.Blue.ToArgb(), query.SelectionColor.ToArgb());
+            form.Close();
+        }
+
+        [Fact]
+        public void GraphAddsPathAndKeepsItsPlace()
+        {
+            Start().Close();
+            m_Config.FormGraphSettings.Location = new Point(20, 30);
+            FormGraph graph = new FormGraph();
+            graph.Show();
+            Assert.Equal(new Point(20, 30), graph.Location);
+            Dialogs.Find<TextBox>(graph, "textBoxAdd").Text = "WOHNUNG GELD";
+            Dialogs.Find<Button>(graph, "buttonAdd").PerformClick();
+            string[] labels = graph.Controls.OfType<Label>().Select(l => l.Text).OrderBy(s => s).ToArray();
+            Assert.Equal(new[] { "GELD", "MIETE", "WOHNUNG" }, labels);
+
+            graph.Location = new Point(70, 80);
+            graph.Close();
+            Assert.Equal(new Point(70, 80), m_Config.FormGraphSettings.Location);
+        }
+
+        [Fact]
+        public void OptionenKeepsChangesOnOkOnly()
+        {
+            m_Config.MaxQueryHistory = 4;
+            FormOptionen cancel = new FormOptionen();
+            Dialogs.Click(cancel, "buttonCancel", () => Dialogs.Find<NumericUpDown>(cancel, "numericUpDownQueryHistory").Value = 9);
+            Assert.Equal(4, m_Config.MaxQueryHistory);
+
+            FormOptionen ok = new FormOptionen();
+            Dialogs.Click(ok, "buttonOK", () => Dialogs.Find<NumericUpDown>(ok, "numericUpDownQueryHistory").Value = 9);
+            Assert.Equal(9, m_Config.MaxQueryHistory);
+            Assert.Contains(m_Config.KnownClusterFiles, f => f.EndsWith("cluster.txt"));
+        }
+    }
+}
