@@ -32,6 +32,24 @@ namespace Proofs.Tests
             using (form) return form.ShowDialog();
         }
 
+        /// <summary>
+        /// A network read from an association file: one cluster an argument, words split at blanks.
+        /// </summary>
+        public static Lorrorel.SemanticNetwork Net(params string[] clusters)
+        {
+            Lorrorel.SemanticNetwork net = new Lorrorel.SemanticNetwork(Unarch5.Configuration.encoding);
+            net.LoadFromFile(TempFile(string.Join("\n\n", clusters).Replace(' ', '\n')));
+            return net;
+        }
+
+        /// <summary>
+        /// The folder of the running executable, where the program keeps its settings and database\.
+        /// </summary>
+        public static string ExeDir
+        {
+            get { return Path.GetDirectoryName(Application.ExecutablePath); }
+        }
+
         public static string TempFile(string text)
         {
             string path = Path.GetTempFileName();

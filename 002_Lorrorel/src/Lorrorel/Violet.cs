@@ -113,7 +113,7 @@ namespace Lorrorel
           // and unresolved references are dropped.
           if(!string.IsNullOrEmpty(value) && value[0] == '#')
           {
-            string searchValue = FindValue(value);
+            string searchValue = FindValue(value.Substring(1));
             value = searchValue;
           }
           if (!string.IsNullOrEmpty(value))

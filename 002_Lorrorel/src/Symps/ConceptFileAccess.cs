@@ -30,6 +30,14 @@ namespace Symps
 
 		private void WriteCustomSlot(XmlTextWriter writer, CustomSlot slot)
 		{
+			// A ConceptList slot is left out, since nothing here writes one.
+			Slot s = slot as Slot;
+			if (s == null)
+				return;
+			if (s.Value is string)
+				WriteSlotAsAttribute(writer, s);
+			else
+				WriteSlotAsNode(writer, s);
 		}
 
 		public void WriteSlotAsAttribute(XmlTextWriter writer, Slot slot)
@@ -82,7 +90,7 @@ namespace Symps
 			foreach(XmlNode child in node.ChildNodes)
 			{
 
-				concept.AddSlot(node.Name, node.Value);
+				concept.AddSlot(child.Name, child.Value);
 			}
 			return concept;
 		}
