@@ -67,7 +67,7 @@ namespace Proofs.Tests
             FormMainSettingsClass main = new FormMainSettingsClass();
             main.Load(db);
             Assert.Equal(new Point(50, 60), main.Location);
-            Assert.Equal(1, db.FindOrCreate("FileHistory").SlotAsMemo("History").Count);
+            Assert.Single(db.FindOrCreate("FileHistory").SlotAsMemo("History"));
             Assert.Equal(ClusterFile, db.FindOrCreate("Global").SlotAsMemo("ActiveClusterFiles")[0]);
         }
 
@@ -89,7 +89,7 @@ namespace Proofs.Tests
         }
 
         [Fact]
-        public void SearchRanksMarksAndFeedsBarAndExport()
+        public void SearchRanksRecordsAndFeedsTheBar()
         {
             string file = Dialogs.TempFile("auto verkehr\n\nhaus miete\n\nwald baum\n");
             FormMain form = Start();
@@ -107,23 +107,6 @@ namespace Proofs.Tests
             Assert.True(first < second);
             Assert.Equal(-1, form.GetNextDistributionValue());
 
-            results.SetItemChecked(1, true);
-            string marked = null;
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                FormExport export = Application.OpenForms.OfType<FormExport>().FirstOrDefault();
-                if (export == null) return;
-                timer.Stop();
-                RadioButton markiert = Dialogs.Find<RadioButton>(export, "rbMarkiert");
-                marked = markiert.Checked ? markiert.Text : null;
-                export.Close();
-            };
-            timer.Start();
-            ToolStripMenuItem extras = (ToolStripMenuItem)Dialogs.Find<MenuStrip>(form, "menuStrip").Items[1];
-            extras.DropDownItems["menuItemExport"].PerformClick();
-            Assert.Equal("Markierte (1)", marked);
             form.Close();
         }
 
@@ -180,6 +163,57 @@ namespace Proofs.Tests
             Dialogs.Click(ok, "buttonOK", () => Dialogs.Find<NumericUpDown>(ok, "numericUpDownQueryHistory").Value = 9);
             Assert.Equal(9, m_Config.MaxQueryHistory);
             Assert.Contains(m_Config.KnownClusterFiles, f => f.EndsWith("cluster.txt"));
+        }
+
+        /// <summary>
+        /// Exports the results through FormMain's menu, FormExport and the save dialog.
+        /// </summary>
+        static string Export(FormMain form, string format)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            bool exportClicked = false;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (top is FormExport && !exportClicked)
+                {
+                    exportClicked = true;
+                    Dialogs.Find<RadioButton>(top, format).Checked = true;
+                    top.BeginInvoke((Action)Dialogs.Find<Button>(top, "buttonExport").PerformClick);
+                }
+                else if (exportClicked && top.AcceptButton != null)
+                {
+                    timer.Stop();
+                    Dialogs.All(top).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                    top.BeginInvoke((Action)top.AcceptButton.PerformClick);
+                }
+            };
+            timer.Start();
+            ToolStripMenuItem extras = (ToolStripMenuItem)Dialogs.Find<MenuStrip>(form, "menuStrip").Items[1];
+            extras.DropDownItems["menuItemExport"].PerformClick();
+            return file;
+        }
+
+        [Fact]
+        public void ExportWritesMarkedRecordsAsUnarchAndHtml()
+        {
+            FormMain form = Start();
+            form.OpenFile(Dialogs.TempFile("14.12.2026\nWohnung <gross>\nwohnung\n\nauto verkehr\n"));
+            Dialogs.Find<AssociationRichTextBox>(form, "textBoxQuery").Text = "wohnung";
+            Dialogs.Find<Button>(form, "buttonSearch").PerformClick();
+            Results(form).SetItemChecked(0, true);
+
+            LineRecordList records = new LineRecordList(Export(form, "rbUnarch"));
+            LineRecordNotiz notiz = Assert.IsType<LineRecordNotiz>(records.Items.Single());
+            Assert.Equal("Wohnung <gross>", notiz.Info);
+
+            string html = File.ReadAllText(Export(form, "rbHTML"), Configuration.encoding);
+            Assert.Contains("<title>wohnung</title>", html);
+            Assert.Contains("Wohnung &lt;gross&gt;", html);
+            Assert.DoesNotContain("verkehr", html);
+            form.Close();
         }
     }
 }

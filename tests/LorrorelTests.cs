@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Lorrorel;
 using Unarch5;
 using Xunit;
@@ -79,8 +80,8 @@ namespace Proofs.Tests
     /// </summary>
     public class SearchTests : ISearchProgressReceiver
     {
-        public void SetCountOfDocuments(int count) { }
-        public void SetIndexOfDocument(int idx) { }
+        void ISearchProgressReceiver.SetCountOfDocuments(int count) { }
+        void ISearchProgressReceiver.SetIndexOfDocument(int idx) { }
 
         static string Words(ValuedDocument doc)
         {
@@ -296,8 +297,8 @@ namespace Proofs.Tests
     }
 
     /// <summary>
-    /// L8, L9, L10: Violet rules, symbol codes and cluster lists. Violet and the codes live in
-    /// database\ beside the running executable.
+    /// L8, L9, L10: Violet rules, symbol codes and cluster lists, and the screens P7 and P8 that use
+    /// them. Violet and the codes live in database\ beside the running executable.
     /// </summary>
     public class DatabaseTests : IDisposable
     {
@@ -352,6 +353,67 @@ namespace Proofs.Tests
             SymbolAsBitsManager loaded = new SymbolAsBitsManager(net, 32);
             Assert.Equal(a, loaded.Find("A").ToString());
             Assert.Null(loaded.Find("FREMD"));
+        }
+
+        /// <summary>
+        /// Clicks the named button of form once the loop that the click before it started runs.
+        /// </summary>
+        static void ClickLater(Form form, string button, int milliseconds)
+        {
+            Timer timer = new Timer();
+            timer.Interval = milliseconds;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                Dialogs.Find<Button>(form, button).PerformClick();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void SymbolBitsFormTrainsUntilStopSearchesAndSaves()
+        {
+            GlobalClusterManager.GetInstance().SemanticNetwork = Dialogs.Net("a b", "b c", "c d");
+            FormSymbolBits form = new FormSymbolBits();
+            form.Show();
+            ClickLater(form, "buttonStop", 300);
+            Dialogs.Find<Button>(form, "buttonTraining").PerformClick();
+            Assert.NotEqual("Output", Dialogs.Find<Label>(form, "label1").Text);
+
+            Dialogs.Find<TextBox>(form, "textBoxInput").Text = "A";
+            Dialogs.Find<Button>(form, "buttonSearch").PerformClick();
+            Assert.EndsWith(" A", Dialogs.Find<TextBox>(form, "textBoxOutput").Lines[0]);
+            Dialogs.Find<Button>(form, "buttonDistribution").PerformClick();
+            Assert.StartsWith("  0:", Dialogs.Find<TextBox>(form, "textBoxOutput").Lines[0]);
+            Dialogs.Find<Button>(form, "buttonStore").PerformClick();
+            Assert.Equal(4, File.ReadAllLines(Path.Combine(Database, "symbolbits.txt")).Count(line => line.Length > 0));
+            form.Close();
+        }
+
+        [Fact]
+        public void OptimizerRunsUntilStoppedAndShowsStatistics()
+        {
+            GlobalClusterManager.GetInstance().SemanticNetwork = Dialogs.Net("a b");
+            FormOptimizeAssociationFile form = new FormOptimizeAssociationFile();
+            form.Show();
+            Dialogs.Find<TextBox>(form, "textBoxFilename").Text = Dialogs.TempFile("haus\nmiete\n\nmiete\ngeld\n\nauto\nbahn\n\nhaus\nmiete\ngeld\n\nbank\ngeld\n");
+            TextBox steps = Dialogs.Find<TextBox>(form, "textBoxSteps");
+            Timer stop = new Timer();
+            stop.Interval = 100;
+            stop.Tick += delegate
+            {
+                if (steps.Text.Length == 0) return;
+                stop.Stop();
+                Dialogs.Find<Button>(form, "buttonStart").PerformClick();
+            };
+            stop.Start();
+            Dialogs.Find<Button>(form, "buttonStart").PerformClick();
+
+            Assert.Equal("100000", steps.Text);
+            Assert.Equal("&Start", Dialogs.Find<Button>(form, "buttonStart").Text);
+            Assert.NotEqual("", Dialogs.Find<TextBox>(form, "textBoxCountOfRuns").Text);
+            Assert.NotEqual("", Dialogs.Find<TextBox>(form, "textBoxActions").Text);
+            form.Close();
         }
 
         [Fact]
