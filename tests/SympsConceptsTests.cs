@@ -21,6 +21,15 @@ namespace Proofs.Tests
             return house;
         }
 
+        static Concept HouseWithRoof()
+        {
+            Concept house = House("rot");
+            Concept roof = new Concept("DACH");
+            roof.AddSlot("FORM", "spitz");
+            house.AddSlot("TEIL", roof);
+            return house;
+        }
+
         static ConceptList Rule(string name, Concept pattern, Concept consequence)
         {
             ConceptList rule = new ConceptList(name);
@@ -32,10 +41,7 @@ namespace Proofs.Tests
         [Fact]
         public void KnowledgebaseSavesConceptsAsIndentedText()
         {
-            Concept house = House("rot");
-            Concept roof = new Concept("DACH");
-            roof.AddSlot("FORM", "spitz");
-            house.AddSlot("TEIL", roof);
+            Concept house = HouseWithRoof();
             ConceptList list = new ConceptList("STADT");
             list.Add(house);
             Concept gone = House("blau");
@@ -54,10 +60,7 @@ namespace Proofs.Tests
         [Fact]
         public void ConceptFileAccessWritesSlotsAsAttributesAndElements()
         {
-            Concept house = House("rot");
-            Concept roof = new Concept("DACH");
-            roof.AddSlot("FORM", "spitz");
-            house.AddSlot("TEIL", roof);
+            Concept house = HouseWithRoof();
             house.AddConceptList(new ConceptList("LISTE"));
             string file = Dialogs.TempFile("");
             new ConceptFileAccess().SaveToFile(house, file);
