@@ -24,13 +24,21 @@ namespace Unarch5
             m_DistributionBar = new DistributionBar(this, panelDistribution);
         }
 
-        private void LoadSemanticNetwork()
+        /// <summary>
+        /// Loads the network from the active association files and applies the history length and
+        /// entries and the score bar, at the start and after Optionen.
+        /// </summary>
+        private void ApplySettings()
         {
             Configuration config = Configuration.GetInstance();
             GlobalClusterManager gcm = GlobalClusterManager.GetInstance();
             gcm.SemanticNetwork = new AssociationFiles(config.ActiveClusterFiles, Configuration.encoding, null).Get();
             gcm.Loaded = true;
             textBoxQuery.MarkAllUnknownWords();
+
+            m_FileHistory.MaxCount = config.MaxFileHistory;
+            m_FileHistory.Add(config.FileHistorySettings.History);
+            panelDistribution.Visible = config.DisplayDistribution;
         }
 
         /// <summary>
@@ -111,12 +119,8 @@ namespace Unarch5
             this.Location = config.FormMainSettings.Location;
             this.Size = config.FormMainSettings.Size;
 
-            LoadSemanticNetwork();
-
             m_FileHistory = new FileHistory(menuItemDatei, separatorHistoryStart, separatorHistoryEnd, menuItemHistory_Click);
-            m_FileHistory.MaxCount = config.MaxFileHistory;
-            m_FileHistory.Add(config.FileHistorySettings.History);
-            panelDistribution.Visible = config.DisplayDistribution;
+            ApplySettings();
         }
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -210,10 +214,7 @@ namespace Unarch5
             {
                 form.ShowDialog(this);
             }
-            LoadSemanticNetwork();
-            m_FileHistory.MaxCount = config.MaxFileHistory;
-            m_FileHistory.Add(config.FileHistorySettings.History);
-            panelDistribution.Visible = config.DisplayDistribution;
+            ApplySettings();
         }
 
         private void menuItemExport_Click(object sender, EventArgs e)
