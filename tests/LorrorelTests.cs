@@ -345,7 +345,7 @@ namespace Proofs.Tests
             string a = bits.Find("a").ToString();
             Assert.Equal(a, bits.SearchByString(new List<string> { "A", "UNBEKANNT" }, false)[0]);
             Assert.Equal(a, bits.SearchByBits(a.Substring(0, 32), true)[0]);
-            Assert.Equal(32, bits.Distribution("A").Count);
+            Assert.Equal(33, bits.Distribution("A").Count);
             Assert.Empty(bits.Distribution("UNBEKANNT"));
 
             bits.Save();
@@ -353,6 +353,17 @@ namespace Proofs.Tests
             SymbolAsBitsManager loaded = new SymbolAsBitsManager(net, 32);
             Assert.Equal(a, loaded.Find("A").ToString());
             Assert.Null(loaded.Find("FREMD"));
+        }
+
+        [Fact]
+        public void DistributionCountsAnExactlyComplementaryCode()
+        {
+            SemanticNetwork net = Dialogs.Net("a b");
+            File.WriteAllLines(Path.Combine(Database, "symbolbits.txt"),
+                new[] { new string('0', 32) + " A", new string('1', 32) + " B" });
+            List<string> lines = new SymbolAsBitsManager(net, 32).Distribution("A");
+            Assert.Equal(33, lines.Count);
+            Assert.StartsWith(" 32:        1 ", lines[32]);
         }
 
         /// <summary>

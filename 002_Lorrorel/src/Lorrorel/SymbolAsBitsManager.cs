@@ -578,9 +578,7 @@ namespace Lorrorel
 
       byte[] bits = sab.Bits;
 
-      // The array has BitsPerSymbol slots, but a distance can equal BitsPerSymbol, for example a
-      // code that is the exact complement, which would index out of range.
-      Int32[] distributes = new Int32[BitsPerSymbol];
+      Int32[] distributes = new Int32[BitsPerSymbol + 1];
 
       // Speichere alle Distanzen
       for (Int32 i = 0; i < m_Count; i++)
@@ -591,13 +589,13 @@ namespace Lorrorel
 
       // Suche den maximalen Wert
       Int32 min = Int32.MinValue;
-      for (Int32 i = 0; i < BitsPerSymbol; i++)
+      for (Int32 i = 0; i <= BitsPerSymbol; i++)
       {
         Int32 current = distributes[i];
         if (current > min) min = current;
       }
 
-      for (Int32 i = 0; i < BitsPerSymbol; i++)
+      for (Int32 i = 0; i <= BitsPerSymbol; i++)
       {
         Int32 current = distributes[i];
 
