@@ -17,7 +17,7 @@ namespace Proofs.Tests
         class Provider : IClusterProvider
         {
             int m_Idx;
-            readonly List<string>[] m_Clusters = { new List<string> { "X", "Y" }, new List<string> { "Y", "Z" } };
+            readonly List<string>[] m_Clusters = { new List<string> { "x", "Y" }, new List<string> { "y", "Z" } };
             public List<string> GetFirstCluster() { m_Idx = 0; return GetNextCluster(); }
             public List<string> GetNextCluster() { return m_Idx < m_Clusters.Length ? m_Clusters[m_Idx++] : null; }
         }
@@ -72,6 +72,7 @@ namespace Proofs.Tests
         {
             SemanticNetwork net = Dialogs.Net("hub a", "hub b", "hub c", "hub d");
             Assert.Equal("HUB", new Betweenness().RunTestCycles(net, 60));
+            Assert.Equal(3.0, new Betweenness().RobustDistance(Dialogs.Net("a b", "b c"), "a", "c"));
         }
     }
 
@@ -199,6 +200,10 @@ namespace Proofs.Tests
 
             List<List<Node>> clusters = walk.Clustering(new List<string> { "A", "B", "E", "F" }, 2000, 4, 2);
             Assert.Equal(new[] { "A B", "E F" }, clusters.Select(c => string.Join(" ", c)));
+
+            RandomWalk chain = new RandomWalk(Dialogs.Net("a b", "b c", "c d", "d e"));
+            chain.Prepare(new List<string> { "A", "B", "D" }, 1000, 5);
+            Assert.True(chain.PairDistances_0_1[0] < chain.PairDistances_0_1[1]);
         }
 
         [Fact]
@@ -256,6 +261,7 @@ namespace Proofs.Tests
             Assert.Equal("Mein Fenster", read.SlotAsString("Titel"));
             Assert.True(read.SlotAsBool("An", false));
             Assert.Equal(new[] { "eins", "zwei drei" }, read.SlotAsMemo("Liste"));
+            Assert.Throws<IOException>(() => db.SaveToFile(Path.Combine(file, "fehlt.cfg")));
         }
 
         [Fact]
@@ -268,6 +274,27 @@ namespace Proofs.Tests
             Assert.False(window.SlotAsBool("An", true));
             Assert.Equal("1 2", window.SlotAsString("Breite", "x"));
             Assert.Equal(new[] { "x" }, window.SlotAsMemo("Fehlt", new List<string> { "x" }));
+        }
+
+        [Fact]
+        public void BlospSlotValuesAreSearchSymbolsOncePerPass()
+        {
+            BlospExpression window = new BlospParser(new List<string> { "Fenster", " Breite 640", " Titel Mein Fenster" }).Parse()[0].Children[0];
+            BlospExpression.SearchSlotValues = true;
+            try
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    List<string> symbols = new List<string>();
+                    for (string s = window.GetFirstSymbol(); s != ""; s = window.GetNextSymbol())
+                        symbols.Add(s);
+                    Assert.Equal(new[] { "640", "Mein", "Fenster" }, symbols);
+                }
+            }
+            finally
+            {
+                BlospExpression.SearchSlotValues = false;
+            }
         }
 
         [Fact]
@@ -366,6 +393,20 @@ namespace Proofs.Tests
             Assert.StartsWith(" 32:        1 ", lines[32]);
         }
 
+        [Fact]
+        public void SymbolCodesStartWithoutAFolderAndReadShorterLines()
+        {
+            SemanticNetwork net = Dialogs.Net("a b");
+            Directory.Delete(Database);
+            new SymbolAsBitsManager(net, 32);
+            Assert.True(File.Exists(Path.Combine(Database, "symbolbits.txt")));
+
+            File.WriteAllLines(Path.Combine(Database, "symbolbits.txt"), new[] { "0101 A" });
+            SymbolAsBitsManager bits = new SymbolAsBitsManager(net, 32);
+            Assert.Matches("^0101[01]{28} A$", bits.Find("A").ToString());
+            Assert.Equal(33, bits.Distribution("B").Count);
+        }
+
         /// <summary>
         /// Clicks the named button of form once the loop that the click before it started runs.
         /// </summary>
@@ -442,6 +483,7 @@ namespace Proofs.Tests
             ClusterList loaded = new ClusterList();
             loaded.LoadFromFile(file);
             Assert.Equal(clusters.Items.Select(c => c.ToString()), loaded.Items.Select(c => c.ToString()));
+            Assert.Throws<IOException>(() => clusters.SaveToFile(Path.Combine(file, "fehlt.txt")));
         }
     }
 }

@@ -70,6 +70,9 @@ namespace Proofs.Tests
             Assert.Equal("HAUS", loaded.Name);
             Assert.Equal("TEIL", loaded.Concepts.Single().Name);
             Assert.Equal("DACH", loaded.Concepts.Single().Slots.Single().Name);
+
+            File.WriteAllText(file, "<HAUS><!-- alt --><TEIL />text</HAUS>");
+            Assert.Equal("TEIL", new ConceptFileAccess().LoadFromFile(file).Concepts.Single().Name);
         }
 
         [Fact]
@@ -82,6 +85,7 @@ namespace Proofs.Tests
             Assert.Equal("WAND", result.Name);
             Assert.Equal("rot", ((Slot)result.Slots.Single()).Value);
             Assert.Equal("WAND", system.Transform(Rule("->", House("?F"), wall), House("gelb")).Name);
+            Assert.Equal("WAND", system.Transform(Rule("IF-THEN", House(new string("rot".ToCharArray())), new Concept("WAND")), House("rot")).Name);
         }
 
         [Fact]
@@ -102,6 +106,20 @@ namespace Proofs.Tests
             ConceptList single = new ConceptList("IF-THEN");
             single.Add(wall);
             Assert.Equal("TWO-PARAMETERS-EXPECTED", system.Transform(single, House("rot")).Name);
+            Assert.Equal("TWO-PARAMETERS-EXPECTED", system.Transform(new ConceptList("IF-THEN"), House("rot")).Name);
+
+            Concept roundRoof = new Concept("DACH");
+            roundRoof.AddSlot("FORM", "rund");
+            Concept pattern = new Concept("HAUS");
+            pattern.AddSlot("TEIL", roundRoof);
+            pattern.AddSlot("FARBE", "?F");
+            Assert.Equal("CONCEPT-TRANSFORMATION-NOT-APPLICABLE", system.Transform(Rule("IF-THEN", pattern, wall), HouseWithRoof()).Name);
+
+            Concept twice = House("?F");
+            twice.AddSlot("TUER", "?F");
+            Concept door = House("rot");
+            door.AddSlot("TUER", "blau");
+            Assert.Equal("CONCEPT-TRANSFORMATION-NOT-APPLICABLE", system.Transform(Rule("IF-THEN", twice, wall), door).Name);
         }
     }
 
@@ -145,6 +163,18 @@ namespace Proofs.Tests
             Concepts.InferenceEngine engine = new Concepts.InferenceEngine(m_Net);
             Assert.Null(engine.Match(C("A", "X", C("?V")), C("B", "X", C("1"))));
             Assert.Null(engine.Match(C("A", "X", C("?V")), C("A", "Z", C("1"))));
+            Assert.Null(engine.Match(C("A", "X", C("B", "Y", C("1"))), C("A", "X", C("C", "Y", C("1")))));
+            Assert.Null(engine.Match(C("A", "X", C("B", "Y", C("1"))), C("A", "X", C("B", "Y", C("2")))));
+        }
+
+        [Fact]
+        public void MatchComparesARepeatedVariableAndAcceptsASlotWithoutValue()
+        {
+            Concepts.InferenceEngine engine = new Concepts.InferenceEngine(m_Net);
+            Concepts.Concept twice = C("A", "X", C("?V"), "Y", C("?V"));
+            Assert.Null(engine.Match(twice, C("A", "X", C("1"), "Y", C("2"))));
+            Assert.Single(engine.Match(twice, C("A", "X", C("1"), "Y", C("1"))));
+            Assert.Empty(engine.Match(C("A", "X", null), C("A", "X", C("1"))));
         }
     }
 }

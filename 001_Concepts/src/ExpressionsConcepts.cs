@@ -114,7 +114,7 @@ namespace Concepts
         {
             // Node identity, not name text, decides equality here and in FindSlot and FindBinding,
             // so patterns must use nodes from the same network as the instances.
-            if (leftSideOfRule.ConceptName != instance.ConceptName)
+            if (instance == null || leftSideOfRule.ConceptName != instance.ConceptName)
                 return null;        // Match fails
             List<SlotValuePair> leftSlotValuePairs = leftSideOfRule.SlotValuePairs;
             int count = leftSlotValuePairs.Count;
@@ -128,16 +128,23 @@ namespace Concepts
                 if (rightSlotValuePair == null)
                     return null;             // No match; just fail
                 Concept rightSlotValue = rightSlotValuePair.SlotValue;
+                // A slot without a value only asks that the instance has the slot.
+                if (leftSlotValue == null)
+                    continue;
 
                 // The variable test reads only the first character of the name, so any name
                 // starting with '?' is a variable whatever slots it carries.
                 if (IsVariable(leftSlotValue))
                 {
-                    // A variable already bound keeps its first value; a later occurrence against a
-                    // different instance value is not checked and does not fail the match.
+                    // A variable already bound keeps its first value; a later occurrence must match
+                    // that value, or the match fails.
                     Concept leftBoundConcept = FindBinding(leftSlotValue.ConceptName, bindings);
                     if (leftBoundConcept != null)
+                    {
                         leftSlotValue = leftBoundConcept;
+                        if (Match(leftSlotValue, rightSlotValue, bindings) == null)
+                            return null;
+                    }
                     else
                     {
                         Binding b = new Binding();
@@ -146,8 +153,8 @@ namespace Concepts
                         bindings.Add(b);
                     }
                 }
-                else
-                    Match(leftSlotValue, rightSlotValue, bindings);
+                else if (Match(leftSlotValue, rightSlotValue, bindings) == null)
+                    return null;
             }
             return bindings;
         }

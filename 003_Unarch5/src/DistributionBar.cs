@@ -135,7 +135,7 @@ namespace Unarch5
                 int r, gr, b;
                 // The fraction is inverted so that large values draw blue and small ones draw red.
                 GetRGB(1 - fraction, out r, out gr, out b);
-                // This Pen is not disposed here; one is created for every line drawn.
+                // One Pen is created and disposed for every line drawn.
                 Pen pen = new Pen(Color.FromArgb(r, gr, b), 1);
                 int x1, y1, x2, y2;
                 x1 = m_Left + i;
@@ -146,6 +146,7 @@ namespace Unarch5
                 y2 = m_Top + (int)Math.Round(0.5 * (m_Height + m_Height * fraction));
 
                 g.DrawLine(pen, x1, y1, x2, y2);
+                pen.Dispose();
             }
         }
     }

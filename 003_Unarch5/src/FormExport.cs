@@ -131,10 +131,11 @@ namespace Unarch5
                 builder.AppendLine();
             } 
 
+            System.IO.FileStream fs = null;
             try
             {
                 // FileMode.Create replaces an existing file of that name.
-                System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
+                fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
 
                 // On a stream that cannot be written, the method returns without writing anything.
                 if (!fs.CanWrite)
@@ -151,7 +152,11 @@ namespace Unarch5
                 writer.Close();
                 fs.Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                if (fs != null) fs.Close();
+                MessageBox.Show(this, ex.Message, "Export fehlgeschlagen");
+            }
         }
         #endregion
         #region Export html
@@ -240,9 +245,10 @@ namespace Unarch5
             builder.AppendLine("</body>");
             builder.AppendLine("</html>");
 
+            System.IO.FileStream fs = null;
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
+                fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
 
                 if (!fs.CanWrite)
                 {
@@ -258,13 +264,17 @@ namespace Unarch5
                 writer.Close();
                 fs.Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                if (fs != null) fs.Close();
+                MessageBox.Show(this, ex.Message, "Export fehlgeschlagen");
+            }
         }
 
         /// <summary>
-        /// Only '&lt;', '&gt;' and the seven listed code points are replaced. Every other character
-        /// is copied unchanged, e.g. "a&lt;b" becomes "a&amp;lt;b". A null argument throws at
-        /// s.Length.
+        /// Only '&lt;', '&gt;', '&amp;', '"' and the seven listed code points are replaced. Every
+        /// other character is copied unchanged, e.g. "a&lt;b" becomes "a&amp;lt;b". A null argument
+        /// throws at s.Length.
         /// </summary>
         private string EncodeForHtml(string s)
         {
@@ -275,6 +285,8 @@ namespace Unarch5
                 char ch = s[i];
 
                 if (ch == '<') t += "&lt;"; 
+                else if (ch == '&') t += "&amp;";
+                else if (ch == '"') t += "&quot;";
                 else if (ch == '>') t += "&gt;";
                 else if (ch == (char)228) t += "&auml;";
                 else if (ch == (char)246) t += "&ouml;";

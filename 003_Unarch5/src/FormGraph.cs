@@ -123,7 +123,7 @@ namespace Unarch5
         
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            string[] splitout = Regex.Split(this.textBoxAdd.Text.ToUpper(), @"\s+");
+            string[] splitout = this.textBoxAdd.Text.ToUpper().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             foreach(string s1 in splitout)
             {
                 // Typed words are shown bold; terms found only on a path are added in plain style.
@@ -225,6 +225,7 @@ namespace Unarch5
                     }
                 }
             }
+            pen1.Dispose();
         }
 
         private void buttonClear_Click(object sender, EventArgs e)
@@ -234,7 +235,14 @@ namespace Unarch5
             for(int i=this.Controls.Count-1;i>=0; i--)
             {
                 if (this.Controls[i] is MyLabel)
-                    this.Controls.RemoveAt(i);
+                {
+                    // Disposing removes the label; a bold label's own font goes with it.
+                    Control lbl = this.Controls[i];
+                    Font font = lbl.Font;
+                    lbl.Dispose();
+                    if (font != this.Font)
+                        font.Dispose();
+                }
             }
             // Emptied so that a symbol added after clearing gets a new label instead of being
             // skipped as already present.
@@ -251,8 +259,9 @@ namespace Unarch5
 
             Graphics graphics = e.Graphics;
             Pen pen1 = new Pen(Color.Red, 1F);
-            int x1 = lbl1.Left + lbl1.Width/2;
-            int y1 = lbl1.Top + lbl1.Height/2;
+            // The label paints on its own surface, so form coordinates are moved by its position.
+            int x1 = lbl1.Width/2;
+            int y1 = lbl1.Height/2;
             List<MyLabel> neighbourLabels = lbl1.NeighbourLabels;
             foreach(MyLabel lbl2 in neighbourLabels)
             {
@@ -261,10 +270,11 @@ namespace Unarch5
                     // Die andere Kante wird 'von innen' gezeichnet
                     continue;
                 }
-                int x2 = lbl2.Left + lbl2.Width/2;
-                int y2 = lbl2.Top + lbl2.Height/2;
+                int x2 = lbl2.Left - lbl1.Left + lbl2.Width/2;
+                int y2 = lbl2.Top - lbl1.Top + lbl2.Height/2;
                 graphics.DrawLine(pen1, new Point(x1,y1), new Point(x2,y2));
             }
+            pen1.Dispose();
         }
     }
 

@@ -129,7 +129,14 @@ namespace Unarch5
             config.FormMainSettings.Location = this.Location;
             config.FormMainSettings.Size = this.Size;
             config.FileHistorySettings.History = m_FileHistory.ToStringList();
-            config.Save();
+            try
+            {
+                config.Save();
+            }
+            catch (System.IO.IOException ex)
+            {
+                MessageBox.Show(this, ex.Message, "Einstellungen nicht gespeichert");
+            }
         }
 
         private void menuItemOpen_Click(object sender, EventArgs e)

@@ -239,6 +239,7 @@ namespace Unarch5
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Assoziationendatei optimieren";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormOptimizeAssociationFile_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

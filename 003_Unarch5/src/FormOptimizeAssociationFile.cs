@@ -34,6 +34,12 @@ namespace Unarch5
             Close();
         }
 
+        private void FormOptimizeAssociationFile_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Ends a running loop in DoIt, which would otherwise go on with the closed form.
+            bEnd = true;
+        }
+
         private void buttonStart_Click(object sender, EventArgs e)
         {
             FileInfo fi = new FileInfo(textBoxFilename.Text);
@@ -184,6 +190,10 @@ namespace Unarch5
                     cl3 = m_Clusters.Items[ix2];
                     cl4 = m_Clusters.Items[ix2 + 1];
                     cl5 = m_Clusters.Items[ix2 + 2];
+
+                    // An emptied cluster has no edit distance; it waits for the next cleanup.
+                    if (cl1.Items.Count == 0 || cl2.Items.Count == 0 || cl3.Items.Count == 0 || cl4.Items.Count == 0 || cl5.Items.Count == 0)
+                        return;
 
                     // sv1 is the cost of the current order and sv2 the cost after moving cl4 from
                     // between cl3 and cl5 to between cl1 and cl2. Example: 3 + 2 + 2 = 7 now
@@ -482,7 +492,14 @@ namespace Unarch5
 
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                m_Clusters.SaveToFile(sfd.FileName);
+                try
+                {
+                    m_Clusters.SaveToFile(sfd.FileName);
+                }
+                catch (IOException ex)
+                {
+                    MessageBox.Show(this, ex.Message, "Speichern fehlgeschlagen");
+                }
             }
         }
 

@@ -79,13 +79,17 @@ namespace Unarch5
 				AddToClusterFilesList( knownClusterFiles[i] );
 			}
 
+			// Known files are added checked; only the active ones stay checked.
+			for( int i=0; i<checkedListBoxClusterFiles.Items.Count; i++ )
+				checkedListBoxClusterFiles.SetItemCheckState( i, CheckState.Unchecked );
+
 			// check all active cluster files...
 			List<string> activeClusterFiles = config.ActiveClusterFiles;
 			for( int i=0; i<activeClusterFiles.Count; i++ )
 			{
 				// IndexOf compares exactly, unlike FindFilenameInCheckedListBox, so an active name
-				// that differs from the known one only in letter case is skipped and stays as
-				// added.
+				// that differs from the known one only in letter case is skipped and stays
+				// unchecked.
 				int index = checkedListBoxClusterFiles.Items.IndexOf( activeClusterFiles[i] );
 				// if this item has not yet been added to the list
 				if( index < 0 )
@@ -284,6 +288,7 @@ namespace Unarch5
 			{
 				textBoxBrowser.Text = dlg.FileName;
 			}
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -316,6 +321,7 @@ namespace Unarch5
 			// was closed. The change applies at once, not on OK.
 			editfiles.ShowDialog();
 			config.FileHistorySettings.History = editfiles.Output;
+			editfiles.Dispose();
 		}
 
 		/// <summary>
@@ -328,6 +334,7 @@ namespace Unarch5
 			editfiles.Input = config.Directories;
 			editfiles.ShowDialog();
 			config.Directories = editfiles.Output;
+			editfiles.Dispose();
 		}
 
 		/// <summary>
@@ -340,6 +347,7 @@ namespace Unarch5
 			editfiles.Input = config.History;
 			editfiles.ShowDialog();
 			config.History = editfiles.Output;
+			editfiles.Dispose();
 		}
 
 		/// <summary>

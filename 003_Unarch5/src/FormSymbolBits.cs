@@ -42,6 +42,12 @@ namespace Unarch5
             base.Close();
         }
 
+        private void FormSymbolBits_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Ends a running training loop, which would otherwise go on with the closed form.
+            this.m_Stop = true;
+        }
+
         private void buttonDistribution_Click(object sender, EventArgs e)
         {
             List<string> list = this.m_SymbolAsBitsManager.Distribution(this.textBoxInput.Text);
@@ -62,7 +68,14 @@ namespace Unarch5
 
         private void buttonStore_Click(object sender, EventArgs e)
         {
-            this.m_SymbolAsBitsManager.Save();
+            try
+            {
+                this.m_SymbolAsBitsManager.Save();
+            }
+            catch (System.IO.IOException ex)
+            {
+                MessageBox.Show(this, ex.Message, "Speichern fehlgeschlagen");
+            }
         }
 
         private void buttonTraining_Click(object sender, EventArgs e)
@@ -70,8 +83,8 @@ namespace Unarch5
             // Clear the flag first so a Stop from an earlier run does not end this one at once.
             this.m_Stop = false;
             int num = 0;
-            // Training runs on the UI thread, so this loop only ends when a Stop click is handled
-            // by the DoEvents call below.
+            // Training runs on the UI thread, so this loop only ends when a Stop click or the
+            // closing of the form is handled by the DoEvents call below.
             while (!this.m_Stop)
             {
                 string str = this.m_SymbolAsBitsManager.TrainingStep();
@@ -280,6 +293,7 @@ namespace Unarch5
             base.SizeGripStyle = SizeGripStyle.Show;
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "SymbolBits";
+            base.FormClosing += new FormClosingEventHandler(this.FormSymbolBits_FormClosing);
             base.ResumeLayout(false);
             base.PerformLayout();
         }

@@ -323,12 +323,12 @@ namespace UnarchControls
 			{
 				if (!IsKnownWord(word))
 				{
-					this.Select(txt.Length-word.Length, word.Length);
+					this.Select(minI(end+1, txt.Length)-word.Length, word.Length);
 					SelectionColor = GetColor(false);
 				}				
 				else
 				{
-					this.Select(txt.Length-word.Length, word.Length);
+					this.Select(minI(end+1, txt.Length)-word.Length, word.Length);
 					SelectionColor = GetColor(true);
 				}
 			}

@@ -230,9 +230,9 @@ namespace Lorrorel
                 }
                 else break;
             }
-            // g has been incremented once more than the completed rounds, so it is always positive
-            // here. Example: lengths 4 and 5, then no path gives g = 3 and (4 + 5) / 3 = 3.0.
-            if (g > 0) return c1 / (double) g;
+            // g has been incremented once more than the completed rounds. Example: lengths 4 and
+            // 5, then no path gives g = 3 and (4 + 5) / 2 = 4.5.
+            if (g > 1) return c1 / (double) (g - 1);
             return maxRuntries;
         }
     }

@@ -139,17 +139,19 @@ namespace Lorrorel
         sb.AppendLine();
       }
 
-      WriteFile(filename, sb.ToString());
+      if (!WriteFile(filename, sb.ToString()))
+        throw new IOException("BlospDatabase: cannot write " + filename);
     }
 
     /// <summary>
-    /// Any I/O failure is turned into false, and SaveToFile ignores the result.
+    /// Any I/O failure is turned into false, and SaveToFile throws on it.
     /// </summary>
     private bool WriteFile(string filename, string text)
     {
+      FileStream stream = null;
       try
       {
-        FileStream stream = new FileStream(filename, FileMode.Create);
+        stream = new FileStream(filename, FileMode.Create);
         if(!stream.CanWrite)
         {
           stream.Close();
@@ -164,6 +166,7 @@ namespace Lorrorel
       }
       catch
       {
+        if (stream != null) stream.Close();
         return false;
       }
     }

@@ -291,13 +291,14 @@ namespace Lorrorel
 
     private List<string> m_Symbols;
     /// <summary>
-    /// Symbols are appended on every call without clearing, so a second pass over the same
-    /// expression sees the words twice.
+    /// Rebuilds the symbol list on every call, so each pass over the expression sees each word once.
     /// </summary>
     private void PrepareSymbols()
     {
       if (m_Symbols == null)
         m_Symbols = new List<string>();
+      else
+        m_Symbols.Clear();
       if (m_SearchConceptNames) AddConceptNames();
       if (m_SearchSlotNames) AddSlotNames();
       if (m_SearchSlotValues) AddSlotValues();
@@ -330,7 +331,7 @@ namespace Lorrorel
         // The concept's own top-level line is skipped, and on first-level slot lines the slot name
         // at position 0 is left out.
         if (line != this)
-          if (!(i == 0) || !(level == 0))
+          if (!(i == 0) || !(level == 1))
             m_Symbols.Add(symbol.Name);
         foreach (BlospExpression childLine in symbol.Children)
           AddSlotValues(childLine, level + 1);

@@ -177,19 +177,21 @@ namespace Lorrorel
 
             }
             
-            SaveToFile(filename, sb.ToString());
+            if (!SaveToFile(filename, sb.ToString()))
+                throw new IOException("ClusterList: cannot write " + filename);
         }
 
 
         /// <summary>
-        /// Returns false on any failure instead of throwing; the no-argument overload ignores this
-        /// result.
+        /// Returns false on any failure instead of throwing; the one-argument overload throws on
+        /// this result.
         /// </summary>
         public bool SaveToFile(string filename, string s)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(filename, FileMode.Create);
+                fs = new FileStream(filename, FileMode.Create);
 
                 if (!fs.CanWrite)
                 {
@@ -209,6 +211,7 @@ namespace Lorrorel
             }
             catch
             {
+                if (fs != null) fs.Close();
                 return false;
             }
         }

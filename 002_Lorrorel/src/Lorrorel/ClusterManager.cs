@@ -149,9 +149,9 @@ namespace Lorrorel
                 nodes.Clear();
                 for (int i = 0; i < cluster.Count; i++)
                 {
-                    // Provider words are stored as given, without upper-casing, so GetNode finds
-                    // only words that are already upper case.
-                    Node node = AddSymbol(cluster[i]);
+                    // Stored upper-cased, so that GetNode, which upper-cases its argument, finds the
+                    // word.
+                    Node node = AddSymbol(cluster[i].ToUpper());
                     nodes.Add(node);
                 }
                 AddCluster(nodes);

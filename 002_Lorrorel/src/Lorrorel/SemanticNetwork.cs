@@ -59,6 +59,8 @@ namespace Lorrorel
 		{
 			Node sym1 = GetNode(symbol1);
 			Node sym2 = GetNode(symbol2);
+			if (sym1 == null || sym2 == null)
+				return;
 
 			while (sym1.Neighbours.Contains(sym2)) sym1.Neighbours.Remove(sym2);
 			while (sym2.Neighbours.Contains(sym1)) sym2.Neighbours.Remove(sym1);
@@ -221,7 +223,7 @@ namespace Lorrorel
 
 				for (int i = 0; i < symList.Count; i++)
 				{
-					Node symbol = AddSymbol(symList[i]);
+					Node symbol = AddSymbol(symList[i].ToUpper());
 					nodeList.Add(symbol);
 				}
 

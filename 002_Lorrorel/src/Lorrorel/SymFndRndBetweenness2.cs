@@ -56,19 +56,19 @@ namespace Lorrorel
             for (int i = 0; i < n; i++)
                 sum += nodesAndMarks[i].Mark;
 
-            // Next(sum) throws if sum is negative. With sum 0 it returns 0, and then the first
-            // node is chosen.
+            // Next(sum) throws if sum is negative. With sum 0 it returns 0, and then no node is
+            // chosen.
             int val = m_Rnd.Next(sum);
             int sum2 = 0;
 
             for (int i = 0; i < n; i++)
             {
                 sum2 += nodesAndMarks[i].Mark;
-                if (sum2 >= val)
+                if (sum2 > val)
                     return nodesAndMarks[i].Node;
             }
 
-            // Reached only when the list is empty.
+            // Reached only when the list is empty or all its marks are 0.
             return null;
         }
 

@@ -330,20 +330,23 @@ namespace Lorrorel
       }
 
       string s = Filename();
-      SaveToFile(s, sbWhole.ToString());
+      if (!SaveToFile(s, sbWhole.ToString()))
+        throw new System.IO.IOException("SymbolAsBitsManager: cannot write " + s);
     }
 
     public bool SaveToFile(string filename, string s)
     {
+      System.IO.FileStream fs = null;
       try
       {
-        System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Create);
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(filename));
+        fs = new System.IO.FileStream(filename, System.IO.FileMode.Create);
         if (!fs.CanWrite)
         {
           fs.Close();
           return false;
         }
-        // SaveToFile catches any failure and only returns false; Save ignores the result.
+        // SaveToFile catches any failure and only returns false; Save throws on it.
         System.IO.StreamWriter wr = new System.IO.StreamWriter(fs, Encoding.GetEncoding(1252));
         wr.WriteLine(s);
         wr.Flush();
@@ -353,6 +356,7 @@ namespace Lorrorel
       }
       catch
       {
+        if (fs != null) fs.Close();
         return false;
       }
     }
@@ -386,9 +390,8 @@ namespace Lorrorel
           continue;
           }
           SymbolAsBits sab = new SymbolAsBits(n, BitsPerSymbol);
-          // The stored bit count is not checked against BitsPerSymbol; a shorter line gives a
-          // shorter array, and DistanceTo would then index past its end.
-          sab.Bits = StringToBits(bits);
+          // Stored bits fill the code up to BitsPerSymbol; a shorter line keeps the random rest.
+          Array.Copy(StringToBits(bits), sab.Bits, Math.Min(bits.Length, BitsPerSymbol));
           // Throws if the file holds the same symbol twice, because Dictionary.Add rejects
           // duplicate keys.
           m_Dict.Add(n.ToString(), sab);

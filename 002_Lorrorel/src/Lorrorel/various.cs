@@ -447,7 +447,7 @@ namespace Lorrorel
                     alpha.Add(nam);
                 }
 
-                alpha.Sort(NodeAndMark.CmpNodeAndMarkDesc);
+                alpha.Sort(NodeAndMark.CmpNodeAndMarkAsc);
 
                 Dictionary<Node, double> dict = new Dictionary<Node, double>();
 

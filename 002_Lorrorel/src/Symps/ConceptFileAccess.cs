@@ -12,8 +12,14 @@ namespace Symps
 
 			// Passing null for the encoding makes the writer use UTF-8.
 			XmlTextWriter textWriter = new XmlTextWriter(filename,null);
-			WriteConcept(textWriter, concept);
-			textWriter.Close();
+			try
+			{
+				WriteConcept(textWriter, concept);
+			}
+			finally
+			{
+				textWriter.Close();
+			}
 		}
 
 		public void WriteConcept( XmlTextWriter writer, Concept concept)
@@ -100,6 +106,9 @@ namespace Symps
 			ConceptList conceptList = new ConceptList(node.Name);
 			foreach (XmlNode child in node.ChildNodes)
 			{
+				// Comments and text under the root are no concepts.
+				if (child.NodeType != XmlNodeType.Element)
+					continue;
 				Concept newConcept = ReadConcept(child);
 				conceptList.Add(newConcept);
 			}

@@ -75,6 +75,8 @@ namespace Symps
         internal Concept ApplyBinding(Concept consequence, VariableBinding binding)
         {
             Concept result = new Concept(consequence.Name);
+            if (consequence.Slots == null)
+                return result;
 
             foreach (CustomSlot customSlot in consequence.Slots)
             {
@@ -135,13 +137,20 @@ namespace Symps
                     return null;
                 string varName = IsVariable(slot.Value);
                 if (varName != null)
-                    result.Add(varName, tmp);
+                {
+                    if (!result.Add(varName, tmp) && !Object.Equals(result.Get(varName), tmp))
+                        return null;
+                }
                 else
                 {
                     if (slot.Value is Concept && tmp is Concept)
+                    {
                         result = Unify(slot.Value as Concept, tmp as Concept, result);
+                        if (result == null)
+                            return null;
+                    }
                     else
-                        if (slot.Value != tmp)
+                        if (!Object.Equals(slot.Value, tmp))
                             return null;
                 };
             }
@@ -173,7 +182,7 @@ namespace Symps
         public Concept Implication(ConceptList transformation, Concept concept)
         {
             List<Concept> concepts = transformation.Concepts;
-            if (concepts.Count != 2)
+            if (concepts == null || concepts.Count != 2)
                 return new Concept("TWO-PARAMETERS-EXPECTED");
             Concept pattern = concepts[0];
             Concept consequence = concepts[1];

@@ -49,7 +49,7 @@ namespace Symps
     public void SaveToFile(string filename)
     {
       StringBuilder sb = new StringBuilder("");
-      String tempFilename = Path.GetDirectoryName(filename) + "\\temp.$$$";
+      String tempFilename = Path.Combine(Path.GetDirectoryName(filename), "temp.$$$");
       for (int i = 0; i < m_List.Count; i++)
       {
         ConceptSystemElement cse = m_List[i];
@@ -60,18 +60,25 @@ namespace Symps
         }
       }
       FileStream fstream = new FileStream(tempFilename, FileMode.Create);
-      if (!fstream.CanWrite)
-        fstream.Close();
-      else
+      try
       {
-        StreamWriter writer = new StreamWriter(fstream, m_Encoding);
-        writer.Write(sb.ToString());
-        writer.Flush();
-        writer.Close();
+        if (!fstream.CanWrite)
+          fstream.Close();
+        else
+        {
+          StreamWriter writer = new StreamWriter(fstream, m_Encoding);
+          writer.Write(sb.ToString());
+          writer.Flush();
+          writer.Close();
 
+          fstream.Close();
+          File.Delete(filename);
+          File.Move(tempFilename, filename);
+        }
+      }
+      finally
+      {
         fstream.Close();
-        File.Delete(filename);
-        File.Move(tempFilename, filename);
       }
     }
 
