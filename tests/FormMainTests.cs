@@ -155,6 +155,8 @@ namespace Proofs.Tests
         public void OptionenKeepsChangesOnOkOnly()
         {
             m_Config.MaxQueryHistory = 4;
+            string inactive = Dialogs.TempFile("");
+            m_Config.KnownClusterFiles.Add(inactive);
             FormOptionen cancel = new FormOptionen();
             Dialogs.Click(cancel, "buttonCancel", () => Dialogs.Find<NumericUpDown>(cancel, "numericUpDownQueryHistory").Value = 9);
             Assert.Equal(4, m_Config.MaxQueryHistory);
@@ -163,15 +165,23 @@ namespace Proofs.Tests
             Dialogs.Click(ok, "buttonOK", () => Dialogs.Find<NumericUpDown>(ok, "numericUpDownQueryHistory").Value = 9);
             Assert.Equal(9, m_Config.MaxQueryHistory);
             Assert.Contains(m_Config.KnownClusterFiles, f => f.EndsWith("cluster.txt"));
+            Assert.Contains(inactive, m_Config.KnownClusterFiles);
+            Assert.DoesNotContain(inactive, m_Config.ActiveClusterFiles);
         }
+
+        /// <summary>
+        /// The text of the message box that the last export showed, or null.
+        /// </summary>
+        static string m_ExportMessage;
 
         /// <summary>
         /// Exports the results through FormMain's menu, FormExport and the save dialog.
         /// </summary>
-        static string Export(FormMain form, string format)
+        static string Export(FormMain form, string format, string file = null)
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            bool exportClicked = false;
+            file = file ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            m_ExportMessage = null;
+            bool exportClicked = false, saved = false;
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate
@@ -183,16 +193,22 @@ namespace Proofs.Tests
                     Dialogs.Find<RadioButton>(top, format).Checked = true;
                     top.BeginInvoke((Action)Dialogs.Find<Button>(top, "buttonExport").PerformClick);
                 }
-                else if (exportClicked && top.AcceptButton != null)
+                else if (exportClicked && !saved && top.AcceptButton != null)
                 {
-                    timer.Stop();
+                    saved = true;
                     Dialogs.All(top).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
                     top.BeginInvoke((Action)top.AcceptButton.PerformClick);
+                }
+                else if (top.Text == "Export fehlgeschlagen")
+                {
+                    m_ExportMessage = string.Join(" ", Dialogs.All(top).Select(c => c.Text));
+                    top.Close();
                 }
             };
             timer.Start();
             ToolStripMenuItem extras = (ToolStripMenuItem)Dialogs.Find<MenuStrip>(form, "menuStrip").Items[1];
             extras.DropDownItems["menuItemExport"].PerformClick();
+            timer.Stop();
             return file;
         }
 
@@ -213,6 +229,13 @@ namespace Proofs.Tests
             Assert.Contains("<title>wohnung</title>", html);
             Assert.Contains("Wohnung &lt;gross&gt;", html);
             Assert.DoesNotContain("verkehr", html);
+            Assert.Null(m_ExportMessage);
+
+            string notAFolder = Dialogs.TempFile("");
+            Export(form, "rbUnarch", Path.Combine(notAFolder, "fehlt.una"));
+            Assert.NotNull(m_ExportMessage);
+            Export(form, "rbHTML", Path.Combine(notAFolder, "fehlt.html"));
+            Assert.NotNull(m_ExportMessage);
             form.Close();
         }
     }

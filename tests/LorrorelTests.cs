@@ -422,6 +422,22 @@ namespace Proofs.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Clicks button after three seconds, should closing the form not have ended its loop.
+        /// </summary>
+        static Timer Fallback(Button button)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 3000;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                button.PerformClick();
+            };
+            timer.Start();
+            return timer;
+        }
+
         [Fact]
         public void SymbolBitsFormTrainsUntilStopSearchesAndSaves()
         {
@@ -440,6 +456,29 @@ namespace Proofs.Tests
             Dialogs.Find<Button>(form, "buttonStore").PerformClick();
             Assert.Equal(4, File.ReadAllLines(Path.Combine(Database, "symbolbits.txt")).Count(line => line.Length > 0));
             form.Close();
+        }
+
+        [Fact]
+        public void SymbolBitsAndOptimizerEndTheirLoopsWhenClosed()
+        {
+            GlobalClusterManager.GetInstance().SemanticNetwork = Dialogs.Net("a b", "b c", "c d");
+            FormSymbolBits bits = new FormSymbolBits();
+            bits.Show();
+            Timer fallback = Fallback(Dialogs.Find<Button>(bits, "buttonStop"));
+            ClickLater(bits, "buttonClose", 300);
+            Dialogs.Find<Button>(bits, "buttonTraining").PerformClick();
+            Assert.True(fallback.Enabled);
+            fallback.Stop();
+
+            FormOptimizeAssociationFile optimizer = new FormOptimizeAssociationFile();
+            optimizer.Show();
+            Dialogs.Find<TextBox>(optimizer, "textBoxFilename").Text = Dialogs.TempFile("haus\nmiete\n\nauto\nbahn\n\nbank\ngeld\n");
+            Button start = Dialogs.Find<Button>(optimizer, "buttonStart");
+            fallback = Fallback(start);
+            ClickLater(optimizer, "buttonClose", 300);
+            start.PerformClick();
+            Assert.True(fallback.Enabled);
+            fallback.Stop();
         }
 
         [Fact]
