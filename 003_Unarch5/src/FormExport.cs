@@ -155,7 +155,7 @@ namespace Unarch5
             catch (Exception ex)
             {
                 if (fs != null) fs.Close();
-                MessageBox.Show(this, ex.Message, "Export fehlgeschlagen");
+                MessageBox.Show(this, "Die Datei konnte nicht geschrieben werden." + Environment.NewLine + ex.Message, "Export fehlgeschlagen");
             }
         }
         #endregion
@@ -267,7 +267,7 @@ namespace Unarch5
             catch (Exception ex)
             {
                 if (fs != null) fs.Close();
-                MessageBox.Show(this, ex.Message, "Export fehlgeschlagen");
+                MessageBox.Show(this, "Die Datei konnte nicht geschrieben werden." + Environment.NewLine + ex.Message, "Export fehlgeschlagen");
             }
         }
 

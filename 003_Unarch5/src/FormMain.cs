@@ -135,7 +135,7 @@ namespace Unarch5
             }
             catch (System.IO.IOException ex)
             {
-                MessageBox.Show(this, ex.Message, "Einstellungen nicht gespeichert");
+                MessageBox.Show(this, "Die Einstellungen konnten nicht gespeichert werden." + Environment.NewLine + ex.Message, "Einstellungen nicht gespeichert");
             }
         }
 

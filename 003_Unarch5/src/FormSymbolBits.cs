@@ -74,7 +74,7 @@ namespace Unarch5
             }
             catch (System.IO.IOException ex)
             {
-                MessageBox.Show(this, ex.Message, "Speichern fehlgeschlagen");
+                MessageBox.Show(this, "Die Datei konnte nicht gespeichert werden." + Environment.NewLine + ex.Message, "Speichern fehlgeschlagen");
             }
         }
 
