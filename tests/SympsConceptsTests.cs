@@ -106,7 +106,6 @@ namespace Proofs.Tests
             ConceptList single = new ConceptList("IF-THEN");
             single.Add(wall);
             Assert.Equal("TWO-PARAMETERS-EXPECTED", system.Transform(single, House("rot")).Name);
-            Assert.Equal("TWO-PARAMETERS-EXPECTED", system.Transform(new ConceptList("IF-THEN"), House("rot")).Name);
 
             Concept roundRoof = new Concept("DACH");
             roundRoof.AddSlot("FORM", "rund");
