@@ -230,8 +230,8 @@ namespace Unarch5
 
         private void buttonClear_Click(object sender, EventArgs e)
         {
-            // Runs backwards because removing a label shifts the later indices down. The top panel stays
-            // because it is not a MyLabel.
+            // Runs backwards because removing a label shifts the later indices down. The top panel
+            // stays because it is not a MyLabel.
             for(int i=this.Controls.Count-1;i>=0; i--)
             {
                 if (this.Controls[i] is MyLabel)
