@@ -170,9 +170,9 @@ namespace Proofs.Tests
         }
 
         /// <summary>
-        /// The text of the message box that the last export showed, or null.
+        /// Whether the last export showed its failure message.
         /// </summary>
-        static string m_ExportMessage;
+        static bool m_ExportFailed;
 
         /// <summary>
         /// Exports the results through FormMain's menu, FormExport and the save dialog.
@@ -180,7 +180,7 @@ namespace Proofs.Tests
         static string Export(FormMain form, string format, string file = null)
         {
             file = file ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            m_ExportMessage = null;
+            m_ExportFailed = false;
             bool exportClicked = false, saved = false;
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -201,7 +201,7 @@ namespace Proofs.Tests
                 }
                 else if (top.Text == "Export fehlgeschlagen")
                 {
-                    m_ExportMessage = string.Join(" ", Dialogs.All(top).Select(c => c.Text));
+                    m_ExportFailed = true;
                     top.Close();
                 }
             };
@@ -229,13 +229,13 @@ namespace Proofs.Tests
             Assert.Contains("<title>wohnung</title>", html);
             Assert.Contains("Wohnung &lt;gross&gt;", html);
             Assert.DoesNotContain("verkehr", html);
-            Assert.Null(m_ExportMessage);
+            Assert.False(m_ExportFailed);
 
             string notAFolder = Dialogs.TempFile("");
             Export(form, "rbUnarch", Path.Combine(notAFolder, "fehlt.una"));
-            Assert.NotNull(m_ExportMessage);
+            Assert.True(m_ExportFailed);
             Export(form, "rbHTML", Path.Combine(notAFolder, "fehlt.html"));
-            Assert.NotNull(m_ExportMessage);
+            Assert.True(m_ExportFailed);
             form.Close();
         }
     }
