@@ -172,24 +172,20 @@ namespace Concepts
             Concept newInstance = new Concept();            // Don't change instance; make a copy of it, if no changes are required
             newInstance.ConceptName = rightSideOfRule.ConceptName;
             List<SlotValuePair> rightSlotValuePairs = rightSideOfRule.SlotValuePairs;
-            int count = rightSlotValuePairs.Count;
 
             // A rule may name its result concept by a variable; this throws if that variable was
             // never bound by Match.
             if (IsVariable(newInstance.ConceptName))
                 newInstance.ConceptName = FindBinding(newInstance.ConceptName, bindings).ConceptName;
 
-            List<SlotValuePair> newLeftSlotValuePairs;
-            int leftSlotValueCount;
+            List<SlotValuePair> leftSlotValuePairs;
             if (leftSideOfRule != null)
             {
-                newLeftSlotValuePairs = leftSideOfRule.SlotValuePairs;
-                leftSlotValueCount = newLeftSlotValuePairs.Count;
+                leftSlotValuePairs = leftSideOfRule.SlotValuePairs;
             }
             else
             {
-                newLeftSlotValuePairs = null;
-                leftSlotValueCount = 0;
+                leftSlotValuePairs = null;
             }
             foreach (SlotValuePair rightSideSvp in rightSlotValuePairs)
             {
@@ -223,14 +219,12 @@ namespace Concepts
             if (instance == null)
                 return newInstance;
             List<SlotValuePair> oldInstanceSlotValuePairs = instance.SlotValuePairs;
-            count = oldInstanceSlotValuePairs.Count;
             // Old slots survive only when neither side of the rule names them. For example, rule
             // (A (x ?v)) => (B (y ?v)) on (A (x 1) (z 2)) gives (B (y 1) (z 2)); slot x is dropped
             // because the left side matched it.
             foreach (SlotValuePair svp in oldInstanceSlotValuePairs)
             {
                 Node instanceSN = svp.SlotName;
-                Concept instanceSC = svp.SlotValue;
                 bool match = false;
                 foreach (SlotValuePair rightslot in rightSlotValuePairs)
                 {
@@ -243,10 +237,9 @@ namespace Concepts
                 }
                 if (match)
                     continue;
-                match = false;
                 // Reached only with a non-null instance; a caller passing an instance with a null
                 // left side would throw here.
-                foreach (SlotValuePair leftSvp in newLeftSlotValuePairs)
+                foreach (SlotValuePair leftSvp in leftSlotValuePairs)
                 {
                     Node snName = leftSvp.SlotName;
                     if (instanceSN == snName)
