@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Win32.SafeHandles;
 using System.Text.RegularExpressions;
 
 using System.Runtime.InteropServices;
@@ -233,8 +232,8 @@ namespace UnarchControls
 
 		private bool IsKnownWord(string s)
 		{
-			SemanticNetwork cf = gcm.SemanticNetwork;
-			return cf.HasAssociations(s);
+			SemanticNetwork network = gcm.SemanticNetwork;
+			return network.HasAssociations(s);
 		}
 
 		private int minI(int a, int b)
@@ -371,7 +370,6 @@ namespace UnarchControls
 		{
 			int saveStart = this.SelectionStart;
 			int saveSelection = this.SelectionLength;
-			string saveText = this.Text;
 			int start = StartOfWord(this.Text, this.SelectionStart);
 			int end = EndOfWord(this.Text, this.SelectionStart);
 			// The lock hides the selection jumps made by MarkRange while words are coloured.
