@@ -6,29 +6,6 @@ using System.Windows.Forms;
 
 namespace Lorrorel
 {
-  /// <summary>
-  /// One line of the rule file: a left side, the symbols after ":=" and the resolved Value filled
-  /// in by Run.
-  /// </summary>
-  public class VioletRule
-  {
-    public string LeftSide;
-    public List<string> RightSide = new List<string>();
-    public string Value;
-
-    public override string ToString()
-    {
-      string s = LeftSide + " := ";
-      for (Int32 i = 0; i < RightSide.Count; i++)
-      {
-        s += RightSide[i];
-        if (i < (RightSide.Count - 1)) s += " ";
-      }
-      return s;
-    }
-  }
-
-
   public class Violet
   {
     public List<VioletRule> Rules = new List<VioletRule>();
@@ -140,11 +117,11 @@ namespace Lorrorel
     {
       // One million walk iterations per rule, so Run's cost grows with the number of rules.
       Int32 iterations = 1000000;
-      Int32 clusterCount = 5;
+      Int32 maxDepth = 5;
 
       GlobalClusterManager clustermanager = GlobalClusterManager.GetInstance();
       RandomWalk randomWalk = new RandomWalk(clustermanager.SemanticNetwork);
-      List<Node> lstUnderstanding = randomWalk.SearchSymbol(inputSymbols, iterations, clusterCount);
+      List<Node> lstUnderstanding = randomWalk.SearchSymbol(inputSymbols, iterations, maxDepth);
       if (lstUnderstanding.Count > 0)
       {
         // Only the first node of the result list becomes the rule's value; an empty result gives
