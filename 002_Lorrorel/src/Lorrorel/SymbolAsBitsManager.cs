@@ -10,9 +10,9 @@ namespace Lorrorel
     /// <summary>
     /// Die Initialisierungsregex
     /// </summary>
-    private static string m_RegexDateString = @"^(?<bits>[01]+)\s(?<symbol>[\S]+).*$";
+    private static string m_RegexSymbolBitsPattern = @"^(?<bits>[01]+)\s(?<symbol>[\S]+).*$";
     private static Regex m_RegexSymbolBits = 
-      new Regex(m_RegexDateString, 
+      new Regex(m_RegexSymbolBitsPattern, 
       RegexOptions.Compiled);
         
     // die neuronale Netzwerkstruktur (das Wortnetz)
@@ -74,13 +74,13 @@ namespace Lorrorel
       for (Int32 i = 0; i < nodeList.Count; i++)
       {
         Node node = nodeList[i];
-        string cluescode = node.ToString();
+        string name = node.ToString();
         // Keys are node.ToString(); Distance and Find upper-case their input, so the keys are
         // expected to be upper case.
-        if (!m_Dict.ContainsKey(cluescode))
+        if (!m_Dict.ContainsKey(name))
         {
           SymbolAsBits sab = new SymbolAsBits(node, BitsPerSymbol);
-          m_Dict.Add(cluescode, sab);
+          m_Dict.Add(name, sab);
           m_List.Add(sab);
         }
       }
@@ -125,7 +125,7 @@ namespace Lorrorel
           node = nodeFrom.GetNextNeighbour();
         }
         if (counter > 0)
-          result += (double)distanceS / (double)counter;
+          result += (double)distanceS / counter;
       }
 
       // Liefert ihren Mittelwert
@@ -323,7 +323,6 @@ namespace Lorrorel
       for (Int32 i = 0; i < m_List.Count; i++)
       {
         SymbolAsBits sab = m_List[i];
-        Node n = sab.Node;
 
         // One "bits name" line per symbol, matching the regex used by Load.
         sbWhole.AppendLine(sab.ToString());
@@ -425,20 +424,20 @@ namespace Lorrorel
     private List<string> LoadFromFile(string filename)
     {
       List<string> lines = new List<string>();
-      System.IO.StreamReader wr = null;
+      System.IO.StreamReader reader = null;
       try
       {
-        wr = new System.IO.StreamReader(new System.IO.BufferedStream(new System.IO.FileStream(filename, System.IO.FileMode.Open)), Encoding.GetEncoding(1252));
+        reader = new System.IO.StreamReader(new System.IO.BufferedStream(new System.IO.FileStream(filename, System.IO.FileMode.Open)), Encoding.GetEncoding(1252));
         string line = "";
-        while ((line = wr.ReadLine()) != null)
+        while ((line = reader.ReadLine()) != null)
         {
           lines.Add(line.Trim());
         }
       }
       finally
       {
-        if (wr != null)
-          wr.Close();
+        if (reader != null)
+          reader.Close();
       }
       return lines;
     }
@@ -549,7 +548,6 @@ namespace Lorrorel
           result.Add("");
 
         lastDistance = distance;
-        string s = sabd.SymbolAsBits.Node.ToString();
         result.Add(sabd.ToString());
       }
     }
@@ -579,8 +577,6 @@ namespace Lorrorel
       if (m_Dict.ContainsKey(s)) sab = m_Dict[s];
       else return result;
 
-      byte[] bits = sab.Bits;
-
       Int32[] distributes = new Int32[BitsPerSymbol + 1];
 
       // Speichere alle Distanzen
@@ -591,18 +587,18 @@ namespace Lorrorel
       }
 
       // Suche den maximalen Wert
-      Int32 min = Int32.MinValue;
+      Int32 max = Int32.MinValue;
       for (Int32 i = 0; i <= BitsPerSymbol; i++)
       {
         Int32 current = distributes[i];
-        if (current > min) min = current;
+        if (current > max) max = current;
       }
 
       for (Int32 i = 0; i <= BitsPerSymbol; i++)
       {
         Int32 current = distributes[i];
 
-        Int32 d = (Int32)Math.Round(30.0 * current / min);
+        Int32 d = (Int32)Math.Round(30.0 * current / max);
         string s1 = string.Format("{0,3:D}", i) + ": " + string.Format("{0,8:D}", current) + " ";
         string s2 = "";
         for (Int32 j = 0; j < d; j++)
