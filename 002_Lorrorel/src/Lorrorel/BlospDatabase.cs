@@ -91,23 +91,23 @@ namespace Lorrorel
     public void LoadFromFile(string filename)
     {
       List<string> lines = new List<string>();
-      StreamReader wr = null;
+      StreamReader reader = null;
       // FileMode.Open throws if the file is missing, and that exception happens before the try
       // block.
       FileStream fs = new FileStream(filename, FileMode.Open);
       BufferedStream bs = new BufferedStream(fs);
-      wr = new StreamReader(bs, m_Encoding);
+      reader = new StreamReader(bs, m_Encoding);
 
       string line;
       try
       {
-        while((line = wr.ReadLine()) != null){
+        while((line = reader.ReadLine()) != null){
           lines.Add(line);
         }
       }
       finally
       {
-        wr.Close();
+        reader.Close();
       }
 
       BlospParser blospParser = new BlospParser(lines);

@@ -21,16 +21,16 @@ namespace Lorrorel
         /// </summary>
         private double LevenshteinDistanceInternal()
         {
-            int uplim = 0;
-            int res = 0;
+            int sum = 0;
+            int pairs = 0;
             for (int i = 0; i < this.Count; i++)
                 for (int k = 0; k < i; k++)
                 {
-                    uplim += LevenshteinDistance.Compute
+                    sum += LevenshteinDistance.Compute
                         (this.Items[i].ToString(), this.Items[k].ToString());
-                    res++;
+                    pairs++;
                 }
-            if (res > 0) return uplim / (double) res;
+            if (pairs > 0) return sum / (double) pairs;
             return 0.0;
         }
 

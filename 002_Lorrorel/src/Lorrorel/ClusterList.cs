@@ -38,7 +38,7 @@ namespace Lorrorel
             Regex blankLine = new Regex(@"^\s*$", RegexOptions.Compiled);
             // A line with exactly one non-blank token adds a word; a blank line ends the current
             // cluster. Any other line is ignored.
-            Regex beginOfAstPath = new Regex(@"^\s*\S+\s*$", RegexOptions.Compiled);
+            Regex symbolLine = new Regex(@"^\s*\S+\s*$", RegexOptions.Compiled);
 
             StreamReader sr = null;
 
@@ -50,7 +50,7 @@ namespace Lorrorel
 
                 while ((line = sr.ReadLine()) != null)
                 {
-                    if (beginOfAstPath.IsMatch(line))
+                    if (symbolLine.IsMatch(line))
                     {
                         Node n = m_SemanticNetwork.AddSymbol(line.ToUpper().Trim());
                         cluster.Add(n);
@@ -242,9 +242,6 @@ namespace Lorrorel
             int min = Int32.MaxValue;
             
             List<Node> path = new List<Node>();
-
-            List<Node> myNodes = a.Items;
-            List<Node> otherNOdes = other.Items;
 
             int n1 = a.Count;
             int n2 = other.Count;

@@ -208,7 +208,6 @@ namespace Lorrorel
     public void GetDistances(List<string> extendedSymbols)
     {
       // The extendedSymbols value will contain the new symbols got as a result of expanding the symbols of the input document.
-      int symbolCount = m_inputSymbols.Count;
       List<Node> list;
       int depth = m_depth;
       for (int i = 0; i < m_inputSymbols.Count; i++)
@@ -257,27 +256,27 @@ namespace Lorrorel
       {
         // Keys are compared upper-case, so symbols in the network are expected in upper case.
         symbol = symbol.ToUpper();
-        EvaluationVector rKp;
-        if (!m_SymbolsToVectors.TryGetValue(symbol, out rKp))
+        EvaluationVector vector;
+        if (!m_SymbolsToVectors.TryGetValue(symbol, out vector))
         {
           if (m_FullTextSearch)
           {
             // Takes the first input symbol contained in the word that has a vector; a word
             // matching several inputs counts only for one.
-            rKp = null;
+            vector = null;
             for (int i = 0; i < m_CountOfInputSymbols; i++)
             {
               string inputSymbol = m_inputSymbols[i];
               if (symbol.Contains(inputSymbol))
               {
-                if (m_SymbolsToVectors.TryGetValue(inputSymbol, out rKp))
+                if (m_SymbolsToVectors.TryGetValue(inputSymbol, out vector))
                   break;
               }
             }
           }
         }
-        if (rKp != null)
-          result.MergeMinima(rKp);
+        if (vector != null)
+          result.MergeMinima(vector);
         symbol = theDocument.GetNextSymbol();
       }
     }

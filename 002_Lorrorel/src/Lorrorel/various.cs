@@ -160,14 +160,14 @@ namespace Lorrorel
                         // comes back to a node. This is why the walk is self-avoiding without
                         // clearing marks between walks.
                         if (node.Mark == mark)
-                            break; //Self aboiding
+                            break; //Self avoiding
                         node.Mark = mark;
                         // The count goes up once per walk that reaches the node, because the mark
                         // check stops a walk from counting the same node twice.
-                        int c = counter[node.Index]++;
+                        counter[node.Index]++;
                         int count = node.Neighbours.Count;
                         if (count < 1)
-                            break; //Self aboiding
+                            break; //Self avoiding
                         int r = rndObj.Next(count);
                         node = node.Neighbours[r];
                     }
@@ -327,7 +327,7 @@ namespace Lorrorel
         //Chooses representants from the cloud that are the most far away
         private List<Node> ChooseRepresentants(List<Node> nodesInput, int maxCount, int maxDepth, int countOfClusters)
         {
-            List<Node> reprsentants = new List<Node>();
+            List<Node> representants = new List<Node>();
 
             List<Node> list = new List<Node>();
             foreach (Node node in nodesInput)
@@ -335,15 +335,15 @@ namespace Lorrorel
 
             // Needs at least one input symbol. An empty list throws here.
             Node startNode = list[0];
-            reprsentants.Add(startNode);
+            representants.Add(startNode);
             list.Remove(startNode);
 
             // If the list runs out before enough representants are found, nothing gets added and
             // this loop never ends. Clustering checks countOfClusters against the input count to
             // prevent that case.
-            while (reprsentants.Count < countOfClusters)
+            while (representants.Count < countOfClusters)
             {
-                List<Node> circle = RW_SelfAvoiding(reprsentants, maxCount, maxDepth, true);
+                List<Node> circle = RW_SelfAvoiding(representants, maxCount, maxDepth, true);
                 Dictionary<Node, int> circleDictionary = new Dictionary<Node, int>();
                 foreach (Node n in circle)
                 {
@@ -351,7 +351,7 @@ namespace Lorrorel
                 }
 
                 int minValue = int.MaxValue;
-                Node valueOfNextNode = null;
+                Node nextNode = null;
                 foreach (Node n in list)
                 {
                     Int32 val;
@@ -363,18 +363,18 @@ namespace Lorrorel
                     if (val < minValue)
                     {
                         minValue = val;
-                        valueOfNextNode = n;
+                        nextNode = n;
                     }
                 }
 
-                if (valueOfNextNode != null)
+                if (nextNode != null)
                 {
-                    reprsentants.Add(valueOfNextNode);
-                    list.Remove(valueOfNextNode);
+                    representants.Add(nextNode);
+                    list.Remove(nextNode);
                 }
             }
 
-            return reprsentants;
+            return representants;
         }
         //-------------------------------------------------------------------------
         //-------------------------------------------------------------------------
@@ -457,7 +457,7 @@ namespace Lorrorel
                     NodeAndMark node_mark = alpha[i];
                     Node n = node_mark.Node;
                     // Rank 0 is the closest node, and the ranks rise toward (count-1)/count.
-                    double rank = (double)i / (double)countOfCircle;
+                    double rank = (double)i / countOfCircle;
                     dict.Add(n, rank);
 
                     String word = n.ToString();
@@ -528,8 +528,7 @@ namespace Lorrorel
             if (!exists)
                 val2 = 1.0;
 
-            double a = val2;
-            return a;
+            return val2;
         }
         //-------------------------------------------------------------------------
         //-------------------------------------------------------------------------

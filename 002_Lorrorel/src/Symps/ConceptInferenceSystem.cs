@@ -132,25 +132,25 @@ namespace Symps
 
                 Slot slot = customSlot as Slot;
                 // Every pattern slot must exist in the instance, or the match fails.
-                Object tmp = instanceBinding.Get(slot.Name);
-                if (tmp == instanceBinding)
+                Object instanceValue = instanceBinding.Get(slot.Name);
+                if (instanceValue == instanceBinding)
                     return null;
                 string varName = IsVariable(slot.Value);
                 if (varName != null)
                 {
-                    if (!result.Add(varName, tmp) && !Object.Equals(result.Get(varName), tmp))
+                    if (!result.Add(varName, instanceValue) && !Object.Equals(result.Get(varName), instanceValue))
                         return null;
                 }
                 else
                 {
-                    if (slot.Value is Concept && tmp is Concept)
+                    if (slot.Value is Concept && instanceValue is Concept)
                     {
-                        result = Unify(slot.Value as Concept, tmp as Concept, result);
+                        result = Unify(slot.Value as Concept, instanceValue as Concept, result);
                         if (result == null)
                             return null;
                     }
                     else
-                        if (!Object.Equals(slot.Value, tmp))
+                        if (!Object.Equals(slot.Value, instanceValue))
                             return null;
                 };
             }

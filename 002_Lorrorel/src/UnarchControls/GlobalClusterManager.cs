@@ -8,7 +8,7 @@ namespace UnarchControls
       private static Encoding m_Encoding = Encoding.GetEncoding(1252);
       private GlobalClusterManager()
       {
-        this.m_GlobalClusterManager = new SemanticNetwork( m_Encoding );
+        this.m_SemanticNetwork = new SemanticNetwork( m_Encoding );
       }
       /// <summary>
       /// Nothing in this class sets it; callers record when loading finishes.
@@ -34,11 +34,11 @@ namespace UnarchControls
 
       public SemanticNetwork GetClusterManager()
       {
-        return this.m_GlobalClusterManager;
+        return this.m_SemanticNetwork;
       }
 
       private static GlobalClusterManager instance;
-      private SemanticNetwork m_GlobalClusterManager;
+      private SemanticNetwork m_SemanticNetwork;
       private bool m_Loaded;
     }
 }
