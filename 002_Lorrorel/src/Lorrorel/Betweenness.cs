@@ -205,8 +205,6 @@ namespace Lorrorel
             // caller's network is only used in the first round.
             while (g++ <= maxRuntries)
             {
-                Node n1 = cm.GetNode(symbol1);
-                Node n2 = cm.GetNode(symbol2);
                 List<Node> lis = new List<Node>();
                 // A path needs at least three nodes to have an inner node that can be removed.
                 if (cm.FindPath(symbol1, symbol2, lis) && lis.Count >= 3)

@@ -147,7 +147,6 @@ namespace Lorrorel
             m_AlreadyVisited.Add(fromNode, 0);
             for (int i = 0; i < fromNode.Neighbours.Count; i++)
             {
-                Node neigh = fromNode.Neighbours[i];
                 Propagation p = new Propagation();
                 p.FromNode = fromNode;
                 p.Index = i;
@@ -164,10 +163,9 @@ namespace Lorrorel
 
             foreach (Node n in m_SemanticNetwork.NodeList)
             {
-                Node n1 = n;
-                if (n1.Mark < int.MaxValue)
+                if (n.Mark < int.MaxValue)
                 {
-                    retList.Add(n1);
+                    retList.Add(n);
                 }
             }
             return retList;

@@ -29,7 +29,7 @@ namespace Lorrorel
 			}
 			else if (m_CurrentDocument is ExpressionList)
 			{
-				d = (m_CurrentDocument as ExpressionList).Car as IDocument;
+				d = (m_CurrentDocument as ExpressionList).Car;
 				m_CurrentDocument = (m_CurrentDocument as ExpressionList).Cdr;
 			}
 			else

@@ -86,7 +86,7 @@ namespace Lorrorel
 			// neighbours with 2 links among them give 4/6 = 0.667. Fewer than two neighbours give
 			// 0.
 			if (count > 1)
-				return ((double)2 * (double)edgeCount) / ((double)count * (double)(count - 1));
+				return 2.0 * edgeCount / ((double)count * (count - 1));
 			else
 				return 0;
 		}

@@ -141,7 +141,6 @@ namespace Lorrorel
 
         private void StorePath(List<Node> path)
         {
-            int len = path.Count;
             int p;
             foreach (Node n in path)
             {

@@ -105,8 +105,6 @@ namespace Lorrorel
 
         private void StorePath(List<Node> path)
         {
-            int length = path.Count;
-
             foreach (Node n in path)
             {
                 int value;
@@ -139,8 +137,6 @@ namespace Lorrorel
             // effect on the shared network.
             m_SemanticNetwork.MarkAllNodes(0);
 
-            int depth = 0;
-            depth++;
             Node curNode = startNode;
             // Takes maxDepth + 1 random steps. A node without neighbours makes the walk stay in
             // place.

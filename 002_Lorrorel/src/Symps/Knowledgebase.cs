@@ -186,7 +186,6 @@ namespace Symps
     }
     private string ValueToString(int indentation)
     {
-      string ind = new string(' ', indentation);
       if (m_Value == null)
         return "NULL";
       if (m_Value is string)
