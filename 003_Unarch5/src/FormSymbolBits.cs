@@ -33,13 +33,13 @@ namespace Unarch5
             this.InitializeComponent();
             // The manager must exist before CreateCheckboxes, which sizes the bit row from its
             // BitsPerSymbol.
-            this.m_SymbolAsBitsManager = new SymbolAsBitsManager(GlobalClusterManager.GetInstance().SemanticNetwork, 0x20);
+            this.m_SymbolAsBitsManager = new SymbolAsBitsManager(GlobalClusterManager.GetInstance().SemanticNetwork, 32);
             this.CreateCheckboxes();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         private void FormSymbolBits_FormClosing(object sender, FormClosingEventArgs e)
@@ -82,18 +82,18 @@ namespace Unarch5
         {
             // Clear the flag first so a Stop from an earlier run does not end this one at once.
             this.m_Stop = false;
-            int num = 0;
+            int step = 0;
             // Training runs on the UI thread, so this loop only ends when a Stop click or the
             // closing of the form is handled by the DoEvents call below.
             while (!this.m_Stop)
             {
-                string str = this.m_SymbolAsBitsManager.TrainingStep();
-                // True on the first step (num is 0) and then every 100th, so steps 0, 100, 200
+                string code = this.m_SymbolAsBitsManager.TrainingStep();
+                // True on the first step (step is 0) and then every 100th, so steps 0, 100, 200
                 // refresh the display and pump messages.
-                if ((num++ % 100) == 0)
+                if ((step++ % 100) == 0)
                 {
                     Application.DoEvents();
-                    this.textBoxOutput.Text = str;
+                    this.textBoxOutput.Text = code;
                     this.label1.Text = this.m_SymbolAsBitsManager.ErrorAvg().ToString("N5");
                 }
             }
@@ -103,13 +103,13 @@ namespace Unarch5
         {
             // Character i is bit i, so with four boxes and boxes 0 and 2 checked the pattern is
             // "1010".
-            string str = "";
+            string bits = "";
             for (int i = 0; i < this.m_CheckBoxes.Length; i++)
             {
-                str = str + (this.m_CheckBoxes[i].Checked ? "1" : "0");
+                bits = bits + (this.m_CheckBoxes[i].Checked ? "1" : "0");
             }
-            this.textBoxInput.Text = str;
-            List<string> list = this.m_SymbolAsBitsManager.SearchByBits(str, true);
+            this.textBoxInput.Text = bits;
+            List<string> list = this.m_SymbolAsBitsManager.SearchByBits(bits, true);
             this.DisplayOutput(list);
         }
 
@@ -185,80 +185,80 @@ namespace Unarch5
             this.panelScroll = new Panel();
             this.cbDemo = new CheckBox();
             this.buttonDistribution = new Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.buttonClose.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.buttonClose.Location = new Point(0x257, 11);
+            this.buttonClose.Location = new Point(599, 11);
             this.buttonClose.Name = "buttonClose";
-            this.buttonClose.Size = new Size(0x4b, 0x17);
+            this.buttonClose.Size = new Size(75, 23);
             this.buttonClose.TabIndex = 0;
             this.buttonClose.Text = "S&chließen";
             this.buttonClose.UseVisualStyleBackColor = true;
             this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
-            this.buttonTraining.Location = new Point(0x1f, 11);
+            this.buttonTraining.Location = new Point(31, 11);
             this.buttonTraining.Name = "buttonTraining";
-            this.buttonTraining.Size = new Size(0x4b, 0x17);
+            this.buttonTraining.Size = new Size(75, 23);
             this.buttonTraining.TabIndex = 1;
             this.buttonTraining.Text = "&Training";
             this.buttonTraining.UseVisualStyleBackColor = true;
             this.buttonTraining.Click += new EventHandler(this.buttonTraining_Click);
-            this.buttonStop.Location = new Point(0x70, 11);
+            this.buttonStop.Location = new Point(112, 11);
             this.buttonStop.Name = "buttonStop";
-            this.buttonStop.Size = new Size(0x4b, 0x17);
+            this.buttonStop.Size = new Size(75, 23);
             this.buttonStop.TabIndex = 2;
             this.buttonStop.Text = "&Stop";
             this.buttonStop.UseVisualStyleBackColor = true;
             this.buttonStop.Click += new EventHandler(this.buttonStop_Click);
-            this.buttonStore.Location = new Point(0xc1, 11);
+            this.buttonStore.Location = new Point(193, 11);
             this.buttonStore.Name = "buttonStore";
-            this.buttonStore.Size = new Size(0x4b, 0x17);
+            this.buttonStore.Size = new Size(75, 23);
             this.buttonStore.TabIndex = 3;
             this.buttonStore.Text = "S&peichern";
             this.buttonStore.UseVisualStyleBackColor = true;
             this.buttonStore.Click += new EventHandler(this.buttonStore_Click);
             this.textBoxOutput.Anchor = AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxOutput.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.textBoxOutput.Location = new Point(0x1f, 0xac);
+            this.textBoxOutput.Location = new Point(31, 172);
             this.textBoxOutput.Multiline = true;
             this.textBoxOutput.Name = "textBoxOutput";
             this.textBoxOutput.ScrollBars = ScrollBars.Vertical;
-            this.textBoxOutput.Size = new Size(0x283, 0xf3);
+            this.textBoxOutput.Size = new Size(643, 243);
             this.textBoxOutput.TabIndex = 4;
             this.textBoxOutput.WordWrap = false;
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(0x1c, 0x99);
+            this.label1.Location = new Point(28, 153);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x27, 13);
+            this.label1.Size = new Size(39, 13);
             this.label1.TabIndex = 5;
             this.label1.Text = "Output";
             this.textBoxInput.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
             this.textBoxInput.CharacterCasing = CharacterCasing.Upper;
             this.textBoxInput.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.textBoxInput.Location = new Point(0x1f, 0x47);
+            this.textBoxInput.Location = new Point(31, 71);
             this.textBoxInput.Name = "textBoxInput";
-            this.textBoxInput.Size = new Size(0x216, 20);
+            this.textBoxInput.Size = new Size(534, 20);
             this.textBoxInput.TabIndex = 6;
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(0x1c, 0x37);
+            this.label2.Location = new Point(28, 55);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x1f, 13);
+            this.label2.Size = new Size(31, 13);
             this.label2.TabIndex = 7;
             this.label2.Text = "Input";
             this.buttonSearch.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.buttonSearch.Location = new Point(0x257, 0x47);
+            this.buttonSearch.Location = new Point(599, 71);
             this.buttonSearch.Name = "buttonSearch";
-            this.buttonSearch.Size = new Size(0x4b, 0x17);
+            this.buttonSearch.Size = new Size(75, 23);
             this.buttonSearch.TabIndex = 8;
             this.buttonSearch.Text = "&Suchen";
             this.buttonSearch.UseVisualStyleBackColor = true;
             this.buttonSearch.Click += new EventHandler(this.buttonSearch_Click);
             this.panelScroll.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
             this.panelScroll.AutoScroll = true;
-            this.panelScroll.Location = new Point(0x1f, 0x61);
+            this.panelScroll.Location = new Point(31, 97);
             this.panelScroll.Name = "panelScroll";
-            this.panelScroll.Size = new Size(0x216, 0x2f);
+            this.panelScroll.Size = new Size(534, 47);
             this.panelScroll.TabIndex = 9;
             this.cbDemo.AutoSize = true;
-            this.cbDemo.Location = new Point(0x70, 40);
+            this.cbDemo.Location = new Point(112, 40);
             this.cbDemo.Name = "cbDemo";
             this.cbDemo.Size = new Size(15, 14);
             this.cbDemo.TabIndex = 10;
@@ -266,36 +266,36 @@ namespace Unarch5
             this.cbDemo.Visible = false;
             this.cbDemo.Click += new EventHandler(this.cbDemo_Click);
             this.buttonDistribution.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.buttonDistribution.Location = new Point(0x257, 100);
+            this.buttonDistribution.Location = new Point(599, 100);
             this.buttonDistribution.Name = "buttonDistribution";
-            this.buttonDistribution.Size = new Size(0x4b, 0x17);
+            this.buttonDistribution.Size = new Size(75, 23);
             this.buttonDistribution.TabIndex = 11;
             this.buttonDistribution.Text = "&Verteilung";
             this.buttonDistribution.UseVisualStyleBackColor = true;
             this.buttonDistribution.Click += new EventHandler(this.buttonDistribution_Click);
-            base.AcceptButton = this.buttonSearch;
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2c0, 0x1b7);
-            base.Controls.Add(this.buttonDistribution);
-            base.Controls.Add(this.cbDemo);
-            base.Controls.Add(this.panelScroll);
-            base.Controls.Add(this.buttonSearch);
-            base.Controls.Add(this.label2);
-            base.Controls.Add(this.textBoxInput);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.textBoxOutput);
-            base.Controls.Add(this.buttonStore);
-            base.Controls.Add(this.buttonStop);
-            base.Controls.Add(this.buttonTraining);
-            base.Controls.Add(this.buttonClose);
-            base.Name = "FormSymbolBits";
-            base.SizeGripStyle = SizeGripStyle.Show;
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.AcceptButton = this.buttonSearch;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(704, 439);
+            this.Controls.Add(this.buttonDistribution);
+            this.Controls.Add(this.cbDemo);
+            this.Controls.Add(this.panelScroll);
+            this.Controls.Add(this.buttonSearch);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.textBoxInput);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBoxOutput);
+            this.Controls.Add(this.buttonStore);
+            this.Controls.Add(this.buttonStop);
+            this.Controls.Add(this.buttonTraining);
+            this.Controls.Add(this.buttonClose);
+            this.Name = "FormSymbolBits";
+            this.SizeGripStyle = SizeGripStyle.Show;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "SymbolBits";
-            base.FormClosing += new FormClosingEventHandler(this.FormSymbolBits_FormClosing);
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.FormClosing += new FormClosingEventHandler(this.FormSymbolBits_FormClosing);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
