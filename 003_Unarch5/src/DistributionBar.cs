@@ -128,7 +128,7 @@ namespace Unarch5
                     double d = (double)i / (double)m_CountOfLines;
                     int j = (int)Math.Round(m_CountOfDistributionValues * d);
                     if (j >= m_CountOfDistributionValues) j = m_CountOfDistributionValues - 1;
-                    fraction = (double)m_Fractions[j];
+                    fraction = m_Fractions[j];
                 }
                 else
                     fraction = 0;

@@ -47,7 +47,7 @@ namespace Unarch5
             int count = 0;
             for (int i = 0; i < DocList.Count; i++)
             {
-                ValuedDocument valdoc = (ValuedDocument)DocList[i];
+                ValuedDocument valdoc = DocList[i];
                 if (valdoc.Mark) count++;
             }
 
@@ -120,7 +120,7 @@ namespace Unarch5
             // must hold a LineRecord even when only marked ones are exported.
             for (int i = 0; i < DocList.Count; i++)
             {
-                ValuedDocument valdoc = (ValuedDocument)DocList[i];
+                ValuedDocument valdoc = DocList[i];
                 LineRecord lrec = (LineRecord)valdoc.Object;
 
                 // Unmarked records are skipped only in "Markierte" mode. Each written record is
@@ -233,7 +233,7 @@ namespace Unarch5
             // order.
             for (int i = 0; i < DocList.Count; i++)
             {
-                ValuedDocument valdoc = (ValuedDocument)DocList[i];
+                ValuedDocument valdoc = DocList[i];
                 LineRecord lrec = (LineRecord)valdoc.Object;
 
                 if (rbMarkiert.Checked && !valdoc.Mark) continue;

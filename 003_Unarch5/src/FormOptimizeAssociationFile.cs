@@ -82,7 +82,7 @@ namespace Unarch5
                         RemoveEmptyClusters();
                         textBoxSteps.Text = i.ToString();
                         textBoxNeighbourhood.Text = SumNeighbourValues().ToString();
-                        textBoxLevenshteinDistanceSum.Text = SumLevenShtein().ToString();
+                        textBoxLevenshteinDistanceSum.Text = SumLevenshtein().ToString();
                         textBoxCountOfRuns.Text = m_Clusters.CountOfRuns().ToString();
                         textBoxLongestRun.Text = m_Clusters.LongestRun().ToString();
                     }
@@ -131,7 +131,7 @@ namespace Unarch5
             return result;
         }
 
-        private object SumLevenShtein()
+        private int SumLevenshtein()
         {
             int result = 0;
             int c = m_Clusters.Items.Count;
